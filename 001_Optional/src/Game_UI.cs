@@ -1,3 +1,4 @@
+namespace HeliGunner;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -35,7 +35,7 @@ public class Level_manager : MonoBehaviour {
     
     private GameObject[] all_sounds;
     
-    public static string mytext;
+    public static string mytext { get { return Level_Manager.mytext; } set { Level_Manager.mytext = value; } }
 
     private int level_num = 0;
 

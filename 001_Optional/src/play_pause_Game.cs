@@ -71,7 +71,7 @@ using Heyzap;
 		
 		
 		all_sounds = GameObject.FindGameObjectsWithTag("Cams");
-		
+		gameplay_music = GameObject.FindGameObjectsWithTag("gameplay_sound");
 		
 		
 	}

@@ -4,6 +4,8 @@ using UnityEngine;
 /// </summary>
 public class MouseLock : MonoBehaviour
 {
+	public float sensitivityX = 0.3f;
+	public float sensitivityY = 0.3f;
 	
 	// Use this for initialization
 	void Start ()
@@ -15,5 +17,6 @@ public class MouseLock : MonoBehaviour
 	{
 		//lock the mouse
 		Screen.lockCursor = true;
+		transform.localEulerAngles = transform.localEulerAngles + new Vector3 (-Input.GetAxis ("Mouse Y") * sensitivityY, Input.GetAxis ("Mouse X") * sensitivityX, 0);
 	}
 }

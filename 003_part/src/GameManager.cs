@@ -1,3 +1,4 @@
+namespace HeliGunner;
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FPSController : MonoBehaviour {
+
+	public float minimumY;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class GunHanddle : MonoBehaviour {
+
+	public static bool check_infrared;
+	// 0 to 5 are the store's guns, 6 the RPG or the machine gun.
+	public GameObject[] guns;
+
+	public void SwitchGun(int index)
+	{
+		for (int i = 0; i < guns.Length; i++) {
+			guns [i].SetActive (i == index);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Number_of_Enemies : MonoBehaviour {
+
+	public static int check_bomb;
+}

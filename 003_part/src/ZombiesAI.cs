@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ZombiesAI : MonoBehaviour {
+
+	public static bool isRocketFire;
+}
