@@ -107,7 +107,7 @@ namespace UnityEngine
             foreach (Component c in go.components.ToArray())
                 if (!c.awoken) { c.awoken = true; call(c, "Awake"); }
             foreach (GameObject child in objects.ToArray())
-                if (child.transform.parent == go.transform && child.activeInHierarchy) awake(child);
+                if (ReferenceEquals(child.transform.parent, go.transform) && child.activeInHierarchy) awake(child);
         }
 
         internal static object call(Component target, string method)
@@ -137,12 +137,11 @@ namespace UnityEngine
         static void destroy(Object obj)
         {
             obj.destroyed = true;
-            GameObject go = obj as GameObject;
-            if (go == null) return;
+            if (!(obj is GameObject go)) return;
             foreach (Component c in go.components) c.destroyed = true;
             objects.Remove(go);
             foreach (GameObject child in objects.ToArray())
-                if (child.transform.parent == go.transform) destroy(child);
+                if (ReferenceEquals(child.transform.parent, go.transform)) destroy(child);
         }
     }
 }

@@ -48,7 +48,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active_self; } }
-        public bool activeInHierarchy { get { return !destroyed && active_self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return !destroyed && active_self && ((object)transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
@@ -99,7 +99,7 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (!(c is Transform) && !c.destroyed) copy.attach(c.copy());
             foreach (GameObject child in Host.objects.ToArray())
-                if (child.transform.parent == transform) child.clone(copy.transform);
+                if (ReferenceEquals(child.transform.parent, transform)) child.clone(copy.transform);
             if (copy.activeInHierarchy) Host.awake(copy);
             return copy;
         }
@@ -171,18 +171,18 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
         public Transform parent;
 
-        public Transform root { get { return parent == null ? this : parent.root; } }
+        public Transform root { get { return (object)parent == null ? this : parent.root; } }
 
         public Vector3 position
         {
-            get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
-            set { localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position); }
+            get { return (object)parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
+            set { localPosition = (object)parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position); }
         }
 
         public Quaternion rotation
         {
-            get { return parent == null ? localRotation : parent.rotation * localRotation; }
-            set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
+            get { return (object)parent == null ? localRotation : parent.rotation * localRotation; }
+            set { localRotation = (object)parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
