@@ -477,7 +477,7 @@ public class GameManager : MonoBehaviour {
         // later.
         timeReload = (int)(Time.time + 4);
         isReloadSec = true;
-        countReload -= 0;
+        countReload -= 1;
         // The magazine refills at once, and firing stays blocked by timeReload. The size 30 is
         // also written in the field initialiser, the ammo text and ReloadAmmoPack, and all of them
         // must match.

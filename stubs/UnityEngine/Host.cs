@@ -110,18 +110,18 @@ namespace UnityEngine
                 if (ReferenceEquals(child.transform.parent, go.transform) && child.activeInHierarchy) awake(child);
         }
 
+        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> messages = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+
         internal static object call(Component target, string method)
         {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null)
-                {
-                    try { return m.Invoke(target, null); }
-                    catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-                }
-            }
-            return null;
+            KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(target.GetType(), method);
+            MethodInfo m;
+            if (!messages.TryGetValue(key, out m))
+                for (Type t = key.Key; t != null && m == null; t = t.BaseType)
+                    messages[key] = m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+            if (m == null) return null;
+            try { return m.Invoke(target, null); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); return null; }
         }
 
         internal static void resume(Routine r)
