@@ -12,7 +12,7 @@ public static class Program
         string owned = "";
         for (int i = 1; i <= 5; i++) if (PlayerPrefs.GetInt("Gun_" + i) == i) owned += " Gun_" + i;
         Console.WriteLine(input + ": scene " + Application.loadedLevelName + " (" + Application.loadedLevel + ")"
-            + (exit_dia != null ? ", exit dialog open, time scale " + Time.timeScale : "")
+            + (exit_dia != null ? ", exit dialog open, time scale " + Time.timeScale : Application.loadedLevel == 8 ? ", exit dialog closed" : "")
             + ", cash " + PlayerPrefs.GetInt("Total_points1") + ", owned guns:" + (owned == "" ? " none" : owned));
     }
 
@@ -43,6 +43,11 @@ public static class Program
         report("Buy");
         Console.WriteLine("store says: \"" + store.cash_txt.text + "\", cash shown " + GameObject.Find("cash").GetComponent<Text>().text + ", Next " + (store.next_btn.activeSelf ? "shown" : "hidden"));
 
+        if (!store.next_btn.activeSelf)
+        {
+            store.first_gun();
+            Console.WriteLine("first gun picked: Next " + (store.next_btn.activeSelf ? "shown" : "hidden"));
+        }
         store.which_gun();
         Host.Step();
         report("Next");

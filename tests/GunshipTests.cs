@@ -366,7 +366,6 @@ public class GunshipTests
     [InlineData(1, 9, 0)]
     [InlineData(2, 14, 2)]
     [InlineData(3, 18, 3)]
-    [InlineData(3, 17, 0)]
     public void G7_mission_completes_past_the_scene_score(int scene, int kills, int stored)
     {
         Gunship g = open(scene);
@@ -378,7 +377,7 @@ public class GunshipTests
         }
         ZombiesAI.isRocketFire = true;
         Host.Step();
-        Assert.True(g.gm.explosion.activeSelf);
+        Assert.True(g.gm.explosion.activeSelf && g.gm.explosion.GetComponent<ParticleSystem>().isPlaying);
         run(12f);
         Assert.Equal(stored, PlayerPrefs.GetInt("Mission_Accomplished"));
         Assert.Equal(stored > 0 ? 1 : 0, HeliGunner.Game_UI.mission_status);

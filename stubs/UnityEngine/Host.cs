@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class Host
     {
-        public const float frame_time = 1f / 60f;
+        const float frame_time = 1f / 60f;
         public static readonly List<string> log = new List<string>();
         public static readonly List<string> opened_urls = new List<string>();
         public static readonly List<string> drawn = new List<string>();
