@@ -19,12 +19,6 @@ public class GunshipTests
         return Gunship.current;
     }
 
-    static void escape()
-    {
-        Host.PressKey(KeyCode.Escape);
-        Host.Step();
-    }
-
     static void click(float x, float y)
     {
         Host.Click(x, y);

@@ -32,7 +32,7 @@ public class MenuTests
         return find<Gun_Selection>("Gun_Selection");
     }
 
-    static void escape()
+    public static void escape()
     {
         Host.PressKey(KeyCode.Escape);
         Host.Step();

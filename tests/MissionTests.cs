@@ -28,12 +28,6 @@ public class MissionTests
         return enemy;
     }
 
-    static void escape()
-    {
-        Host.PressKey(KeyCode.Escape);
-        Host.Step();
-    }
-
     static string text(string name) { return find<Text>(name).text; }
 
     [Fact]

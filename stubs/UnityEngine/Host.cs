@@ -34,8 +34,8 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject go in objects) go.destroyed = true;
-            objects.Clear(); invokes.Clear(); routines.Clear(); doomed.Clear(); scenes.Clear();
+            clear_scene();
+            scenes.Clear();
             log.Clear(); opened_urls.Clear(); drawn.Clear(); keys_down.Clear(); keys_held.Clear(); axes.Clear();
             quit = false; pending_level = -1; level = 0; level_name = ""; touches = new Touch[0];
             acceleration = Vector3.zero; click = null; random = new System.Random(0);
@@ -47,10 +47,15 @@ namespace UnityEngine
 
         public static void RegisterScene(int index, string name, Action build) { scenes[index] = new KeyValuePair<string, Action>(name, build); }
 
-        public static void LoadScene(int index)
+        static void clear_scene()
         {
             foreach (GameObject go in objects) go.destroyed = true;
             objects.Clear(); invokes.Clear(); routines.Clear(); doomed.Clear();
+        }
+
+        public static void LoadScene(int index)
+        {
+            clear_scene();
             level = index;
             level_name = scenes[index].Key;
             scenes[index].Value();
