@@ -80,6 +80,7 @@ public class Gunship
         s.muzzle = make("muzzle", true, "muzzle");
         s.player = make("player");
         s.player.AddComponent<CameraRotation>();
+        if (Application.loadedLevelName == "GamePlay") make<ZombiesAI>("enemy");
 
         HeliGunner.Game_UI ui = s.ui = make<HeliGunner.Game_UI>("UI_manager");
         ui.mission_comp_dia = make("mission_comp_dia", false);

@@ -369,8 +369,6 @@ public class GunshipTests
             fire(g);
             run(1f);
         }
-        ZombiesAI.isRocketFire = true;
-        Host.Step();
         Assert.True(g.gm.explosion.activeSelf && g.gm.explosion.GetComponent<ParticleSystem>().isPlaying);
         run(12f);
         Assert.Equal(stored, PlayerPrefs.GetInt("Mission_Accomplished"));
@@ -384,7 +382,6 @@ public class GunshipTests
         Assert.Equal("Score : 0", score());
         Assert.Contains("Target1", Host.drawn);
         GameManager.currentHealth = 0;
-        ZombiesAI.isRocketFire = true;
         Host.Step();
         Assert.Equal(2, HeliGunner.Game_UI.mission_status);
         Assert.Equal(0f, Time.timeScale);

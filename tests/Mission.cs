@@ -17,6 +17,7 @@ public class Mission
     {
         for (int i = 1; i <= 5; i++) Host.RegisterScene(i, "Scene_" + i, () => current = new Mission());
         Host.RegisterScene(6, "Level_Selection", () => { });
+        Host.RegisterScene(8, "Main_Menu_Scene", () => { });
     }
 
     Mission()

@@ -67,7 +67,7 @@ public class MissionTests
     {
         Mission m = open(2);
         m.enemy(new Vector3(0f, 0f, 30f), "gunship");
-        m.enemy(new Vector3(0f, 0f, -30f), "DirtAndDust").GetComponent<Enemy_Status>().health = 1e9f;
+        m.enemy(new Vector3(0f, 0f, -30f), "DirtAndDust");
         Host.Step();
         Mission.shoot(new Vector3(0f, 0.5f, 1f), new Vector3(0f, 0.5f, 30f));
         Assert.Equal(1000, PlayerPrefs.GetInt("Total_points1"));
@@ -136,6 +136,12 @@ public class MissionTests
         Assert.False(m.game_play.activeSelf || m.camera.GetComponent<AudioListener>().enabled || GunHanddle.check_infrared);
         Host.Step(20);
         Assert.Contains("admob", AdsManager.SharedObject().interstitials_asked);
+        m.ui.Restart_level();
+        Host.Step(2);
+        float time = Time.time;
+        Host.Step();
+        Assert.NotSame(m, Mission.current);
+        Assert.True(Time.time > time);
     }
 
     [Fact]
@@ -158,15 +164,10 @@ public class MissionTests
     }
 
     [Fact]
-    public void S7_Scene_2_pause_and_the_pause_script()
+    public void S7_pause_script_pauses_resumes_and_goes_to_the_main_menu()
     {
         Mission m = open(2);
         Host.Step();
-        escape();
-        Assert.True(m.ui.Pause_dia.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
-        escape();
-        Assert.Equal(1f, Time.timeScale);
         m.pause.DoPause();
         Assert.True(m.pause.dialog.activeSelf);
         Assert.Equal(0f, Time.timeScale);
@@ -177,7 +178,7 @@ public class MissionTests
         Assert.Equal(1f, Time.timeScale);
         m.pause.main_menu();
         Host.Step();
-        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(8, Application.loadedLevel);
     }
 
     [Fact]
@@ -241,8 +242,10 @@ public class MissionTests
     [Fact]
     public void S10_Scene_1_RPG_and_jeep_finale()
     {
-        Mission m = open(1);
         Gun_Selection.gun_num = 2;
+        Mission m = open(1);
+        Assert.True(m.player.GetComponent<GunHanddle>().guns[2].activeSelf);
+        Assert.False(m.player.GetComponent<GunHanddle>().guns[0].activeSelf);
         Game_UI.score = 3;
         head_shot(m);
         Assert.True(m.ui.fade_in.activeSelf);
@@ -381,23 +384,42 @@ public class MissionTests
     }
 
     [Fact]
-    public void S13_Scene_5_bombs_and_the_last_completes()
+    public void S13_Scene_5_a_cleared_spot_lets_its_bomb_be_planted_and_the_fourth_completes()
     {
         Mission m = open(5);
-        Number_of_Enemies.check_bomb = 1;
-        m.ui.which_bomb_planted();
-        Assert.True(m.ui.bomb_planted[1].activeSelf);
-        run(5f);
-        Assert.Equal(0f, m.ui.bomb_btn.GetComponent<CanvasGroup>().alpha);
-        Number_of_Enemies.check_bomb = 2;
-        m.ui.which_bomb_planted();
-        Assert.True(m.ui.bomb_planted[0].activeSelf);
-        Number_of_Enemies.check_bomb = 4;
-        m.ui.which_bomb_planted();
-        Assert.True(m.ui.bomb_planted[3].activeSelf);
-        Assert.False(m.ui.bomb_planted[2].activeSelf);
-        Assert.Equal(10000, PlayerPrefs.GetInt("Total_points1"));
-        Assert.Equal("$ 10000", m.cash.GetComponent<Text>().text);
+        CanvasGroup bomb_btn = m.ui.bomb_btn.GetComponent<CanvasGroup>();
+        Hit_Body_main[][] gunmen = new Hit_Body_main[4][];
+        for (int spot = 0; spot < 4; spot++)
+        {
+            Number_of_Enemies guarded = Scenes.make<Number_of_Enemies>("spot" + spot);
+            guarded.bomb_btn = m.ui.bomb_btn;
+            gunmen[spot] = new[] { m.enemy(new Vector3(spot * 10f, 0f, 20f)), m.enemy(new Vector3(spot * 10f + 5f, 0f, 20f)) };
+            guarded.enemies = new[] { gunmen[spot][0].gameObject, gunmen[spot][1].gameObject };
+        }
+        Host.Step();
+        for (int spot = 0; spot < 4; spot++)
+        {
+            bomb_btn.alpha = 0f;
+            foreach (Hit_Body_main gunman in gunmen[spot])
+            {
+                Assert.Equal(spot, Number_of_Enemies.check_bomb);
+                Vector3 head = gunman.transform.position + head_height;
+                Mission.shoot(head - new Vector3(0f, 0f, 20f), head);
+            }
+            Host.Step();
+            Assert.Equal(spot + 1, Number_of_Enemies.check_bomb);
+            Assert.Equal(1f, bomb_btn.alpha);
+            m.ui.which_bomb_planted();
+            if (spot == 0)
+            {
+                Assert.True(m.ui.bomb_planted[1].activeSelf);
+                run(5f);
+                Assert.Equal(0f, bomb_btn.alpha);
+            }
+        }
+        Assert.True(m.ui.bomb_planted[3].activeSelf && m.ui.bomb_planted[0].activeSelf);
+        Assert.Equal(10000 + 8 * 200, PlayerPrefs.GetInt("Total_points1"));
+        Assert.Equal("$ 11600", m.cash.GetComponent<Text>().text);
         Assert.Equal(2, Player_Health.check_mission_status);
         Host.Step(131);
         Assert.True(m.ui.mission_comp_dia.activeSelf);

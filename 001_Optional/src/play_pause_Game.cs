@@ -192,11 +192,11 @@ public void playGame ()
 }
 
 /// <summary>
-/// Loads the scene at build index 1.
+/// Loads the main menu, build index 8.
 /// </summary>
 public void main_menu ()
 {
-	Application.LoadLevel (1);
+	Application.LoadLevel (8);
 	
 }
 

@@ -89,6 +89,7 @@ public class Game_UI : MonoBehaviour {
         // Static fields are reset here rather than at declaration because statics are not
         // reinitialised when a scene reloads.
         score = 0;
+        Time.timeScale = 1;
         
         chain_gun_muzzle = false;
         show_pause_dia = false;

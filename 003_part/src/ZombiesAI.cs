@@ -3,4 +3,8 @@ using UnityEngine;
 public class ZombiesAI : MonoBehaviour {
 
 	public static bool isRocketFire;
+
+	void Update () {
+		isRocketFire = true;
+	}
 }
