@@ -1,5 +1,6 @@
 // The start: plays the engine's part for the sniper campaign's main menu, gun store and mission map,
-// and prints what each input changed. The first argument is the cash the player has.
+// and prints what each input changed. The first argument is the cash the player has, or "gunship"
+// to play the gunship campaign's menu, mission select and first mission instead.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,9 +17,51 @@ public static class Program
             + ", cash " + PlayerPrefs.GetInt("Total_points1") + ", owned guns:" + (owned == "" ? " none" : owned));
     }
 
+    static void report_gunship(string input)
+    {
+        Gunship g = Gunship.current;
+        Console.WriteLine(input + ": scene " + Application.loadedLevelName + " (" + Application.loadedLevel + ")"
+            + (g.select != null ? ", Play " + (g.select.play_btn.activeSelf ? "shown" : "hidden") + ", briefing \"" + g.select.auto_text.GetComponent<Text>().text + "\"" : "")
+            + (g.gm != null ? ", ammo " + g.gm.Ammo_pack.text + ", " + Host.drawn.Find(d => d.StartsWith("Score : ")) : "")
+            + ", mission status " + HeliGunner.Game_UI.mission_status);
+    }
+
+    static void gunship()
+    {
+        Gunship.register();
+        Host.LoadScene(0);
+        Host.Step();
+        report_gunship("start");
+
+        Gunship.current.menu.play_btn();
+        Host.Step(8 * 60 + 1);
+        report_gunship("Play");
+
+        Gunship.current.select.Goto_default_then_level1();
+        Host.Step(6 * 60);
+        report_gunship("mission 1");
+
+        Gunship.current.select.Play_btn();
+        Host.Step(2);
+        report_gunship("Play_btn");
+
+        Gunship.current.target("Enemy1");
+        for (int shot = 0; shot < 3; shot++)
+        {
+            Gunship.current.gm.Fire_btn();
+            Host.Step(4);
+            report_gunship("Fire_btn");
+        }
+    }
+
     public static void Main(string[] args)
     {
         Host.Reset();
+        if (args.Length > 0 && args[0] == "gunship")
+        {
+            gunship();
+            return;
+        }
         Scenes.register();
         PlayerPrefs.SetInt("Total_points1", args.Length > 0 ? int.Parse(args[0]) : 30000);
         Host.LoadScene(8);

@@ -1,5 +1,5 @@
-// Stand-in for the ad SDKs (the AdsManager mediation plug-in and Heyzap): nothing is shown,
-// each call only keeps what was asked, so the scripts' ad calls can be checked.
+// Stand-in for the ad SDKs (the AdsManager mediation plug-in, Heyzap and Unity Ads' ShowOptions):
+// nothing is shown, each call only keeps what was asked, so the scripts' ad calls can be checked.
 using System.Collections.Generic;
 
 public class AdsManager
@@ -60,4 +60,9 @@ namespace Heyzap
         public static void ShowWithOptions(HZBannerShowOptions options) { showing_at = options.Position; }
         public static void Hide() { showing_at = null; }
     }
+}
+
+namespace UnityEngine.Advertisements
+{
+    public class ShowOptions { }
 }

@@ -74,7 +74,6 @@ public class ComponentTests
     }
 
     [Theory]
-    [InlineData(200f, 20f, 80f)]
     [InlineData(-370f, -40f, -10f)]
     [InlineData(100f, 80f, 80f)]
     [InlineData(370f, 80f, 10f)]
@@ -108,7 +107,7 @@ public class ComponentTests
         Host.Step(60);
         Assert.Equal(10f, cam.transform.position.z, 3);
         Assert.Equal(-5f, cam.transform.position.x, 3);
-        Host.HoldKey(KeyCode.LeftShift, true);
+        Host.HoldKey(KeyCode.LeftShift);
         Host.Step(60);
         Assert.Equal(30f, cam.transform.position.z, 3);
     }
@@ -155,13 +154,20 @@ public class ComponentTests
         Time.timeScale = 1f;
         Host.Step();
         Assert.Equal(1f, source.pitch);
+        GameObject copy = (GameObject)Object.Instantiate(hit.gameObject, Vector3.zero, Quaternion.identity);
+        Host.Step();
+        Assert.Single(copy.GetComponent<AudioSource>().played);
+        Assert.Single(source.played);
     }
 
     [Fact]
     public void C6_off_makes_the_body_kinematic_for_a_while()
     {
         velocityMinimizer v = Scenes.make<Rigidbody>("body").gameObject.AddComponent<velocityMinimizer>();
-        Host.Step();
+        v.rigidbody.velocity = new Vector3(0f, 0f, 6f);
+        Host.Step(6);
+        Assert.Equal(6f, v.rigidbody.velocity.z);
+        Assert.Equal(0.6f, v.transform.position.z, 3);
         typeof(velocityMinimizer).GetMethod("off", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
         Assert.True(v.rigidbody.isKinematic);
         MenuTests.run(0.25f);

@@ -15,7 +15,7 @@ public class MenuTests
 
     public static T find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 
-    public static void run(float seconds) { Host.Step((int)(seconds * 60f) + 1); }
+    internal static void run(float seconds) { Host.Step((int)(seconds * 60f) + 1); }
 
     static Level_Manager open(int scene)
     {
@@ -32,7 +32,7 @@ public class MenuTests
         return find<Gun_Selection>("Gun_Selection");
     }
 
-    public static void escape()
+    internal static void escape()
     {
         Host.PressKey(KeyCode.Escape);
         Host.Step();

@@ -28,7 +28,7 @@ public class mission_Text_typing : MonoBehaviour {
 		
 		
 		
-		foreach (char letter in Level_Manager.mytext.ToCharArray()) 
+		foreach (char letter in Level_manager.mytext.ToCharArray()) 
 		{
 			editor.text += letter;
 			

@@ -1,1 +1,2 @@
-public class CameraRotation : camRot { }
+public class CameraRotation : camRot {
+}

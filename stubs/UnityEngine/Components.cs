@@ -1,5 +1,5 @@
 // Stand-in for Unity's built-in components (camera, audio, animation, physics bodies and colliders,
-// renderers) and the UI, EventSystems, SceneManagement and Advertisements types the scripts name.
+// renderers) and the UI, EventSystems and SceneManagement types the scripts name.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -37,7 +37,9 @@ namespace UnityEngine
     {
         public bool mute;
         public float pitch = 1f, volume = 1f;
-        public readonly List<AudioClip> played = new List<AudioClip>();
+        public List<AudioClip> played = new List<AudioClip>();
+
+        internal override void unshare() { played = new List<AudioClip>(); }
 
         public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 
@@ -56,7 +58,14 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+        internal override void unshare()
+        {
+            Dictionary<string, AnimationState> own = new Dictionary<string, AnimationState>();
+            foreach (KeyValuePair<string, AnimationState> s in states) own[s.Key] = new AnimationState { layer = s.Value.layer, length = s.Value.length };
+            states = own;
+        }
 
         public AnimationState this[string name]
         {
@@ -68,13 +77,12 @@ namespace UnityEngine
             }
         }
 
-        public bool Play(string animation)
+        public void Play(string animation)
         {
             AnimationState played = this[animation];
             foreach (AnimationState s in states.Values)
                 if (s.layer == played.layer) s.started_at = float.NegativeInfinity;
             played.started_at = Time.time;
-            return true;
         }
 
         public void Stop(string name) { this[name].started_at = float.NegativeInfinity; }
@@ -93,7 +101,8 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, int> integers = new Dictionary<string, int>();
+        Dictionary<string, int> integers = new Dictionary<string, int>();
+        internal override void unshare() { integers = new Dictionary<string, int>(integers); }
         public void SetInteger(string name, int value) { integers[name] = value; }
         public int GetInteger(string name) { int v; return integers.TryGetValue(name, out v) ? v : 0; }
         public void Rebind() { }
@@ -101,17 +110,15 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity;
+        public Vector3 velocity { get; set; }
         public bool isKinematic, freezeRotation;
-        public float mass = 1f;
-        public void AddForce(Vector3 force) { velocity = velocity + force * (0.02f / mass); }
+        public void AddForce(Vector3 force) { velocity = velocity + force * 0.02f; }
     }
 
     public class Collider : Behaviour { }
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = new Vector3(1f, 1f, 1f);
     }
 
@@ -161,9 +168,4 @@ namespace UnityEngine.EventSystems
 namespace UnityEngine.SceneManagement
 {
     public static class SceneManager { }
-}
-
-namespace UnityEngine.Advertisements
-{
-    public class ShowOptions { }
 }

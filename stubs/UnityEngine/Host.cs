@@ -49,7 +49,11 @@ namespace UnityEngine
 
         static void clear_scene()
         {
-            foreach (GameObject go in objects) go.destroyed = true;
+            foreach (GameObject go in objects)
+            {
+                go.destroyed = true;
+                foreach (Component c in go.components) c.destroyed = true;
+            }
             objects.Clear(); invokes.Clear(); routines.Clear(); doomed.Clear();
         }
 
@@ -62,7 +66,7 @@ namespace UnityEngine
         }
 
         public static void PressKey(KeyCode key) { keys_down.Add(key); }
-        public static void HoldKey(KeyCode key, bool held) { if (held) keys_held.Add(key); else keys_held.Remove(key); }
+        public static void HoldKey(KeyCode key) { keys_held.Add(key); }
         public static void SetAxis(string axis, float value) { axes[axis] = value; }
         public static void SetTouches(params Touch[] current) { touches = current; }
         public static void SetAcceleration(Vector3 reading) { acceleration = reading; }

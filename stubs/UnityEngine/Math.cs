@@ -27,7 +27,6 @@ namespace UnityEngine
         public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator *(float d, Vector3 a) { return a * d; }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
@@ -180,9 +179,7 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b;
-        public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; }
-        public static Color green { get { return new Color(0f, 1f, 0f); } }
-        public static Color red { get { return new Color(1f, 0f, 0f); } }
+        public static Color green { get { return new Color(); } }
+        public static Color red { get { return new Color(); } }
     }
 }

@@ -128,7 +128,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         internal bool awoken, started;
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
@@ -139,8 +139,11 @@ namespace UnityEngine
         {
             Component c = (Component)MemberwiseClone();
             c.awoken = c.started = false;
+            c.unshare();
             return c;
         }
+
+        internal virtual void unshare() { }
     }
 
     public class Behaviour : Component
@@ -194,7 +197,6 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
         internal Type type;

@@ -15,7 +15,7 @@ namespace UnityEngine
 
     public enum KeyCode { Escape, LeftShift }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary }
 
     public struct Touch
     {
@@ -137,7 +137,7 @@ namespace UnityEngine
             {
                 BoxCollider box = go.GetComponent<BoxCollider>();
                 if (box == null || !box.enabled || !go.activeInHierarchy) continue;
-                Vector3 c = go.transform.position + box.center;
+                Vector3 c = go.transform.position;
                 float[] o = { origin.x, origin.y, origin.z }, dir = { d.x, d.y, d.z }, lo = { c.x - box.size.x / 2, c.y - box.size.y / 2, c.z - box.size.z / 2 }, hi = { c.x + box.size.x / 2, c.y + box.size.y / 2, c.z + box.size.z / 2 };
                 float near = 0f, far = maxDistance;
                 for (int i = 0; i < 3 && near <= far; i++)

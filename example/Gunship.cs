@@ -105,6 +105,7 @@ public class Gunship
         gm.Gameplay = ui.GamePlay;
         gm.zoom_btn = make("zoom_btn");
         gm.Ammo_pack = make<Text>("Ammo_pack");
+        gm.Ammo_pack.text = "30 / 30";
         gm.GunMachine = make<Animation>("GunMachine").gameObject;
         gm.GunMachine.animation["Fire"].length = 0.05f;
         gm.GunMachine.animation["Reload"].length = 0.05f;
@@ -130,11 +131,11 @@ public class Gunship
     }
 
     // A target in front of the gunner camera, carrying the tag the gunner's hit test reads.
-    public GameObject target(string tag, float z = 20f)
+    public GameObject target(string tag)
     {
         GameObject t = make(tag);
         t.tag = tag;
-        t.transform.position = new Vector3(0f, 0f, z);
+        t.transform.position = new Vector3(0f, 0f, 20f);
         t.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 2f);
         t.AddComponent<Animation>();
         return t;
