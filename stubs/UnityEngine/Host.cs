@@ -49,12 +49,8 @@ namespace UnityEngine
 
         static void clear_scene()
         {
-            foreach (GameObject go in objects)
-            {
-                go.destroyed = true;
-                foreach (Component c in go.components) c.destroyed = true;
-            }
-            objects.Clear(); invokes.Clear(); routines.Clear(); doomed.Clear();
+            foreach (GameObject go in objects.ToArray()) destroy(go);
+            invokes.Clear(); routines.Clear(); doomed.Clear();
         }
 
         public static void LoadScene(int index)
