@@ -169,7 +169,7 @@ public class GunshipTests
 
     [Theory]
     [InlineData(2, 1, true)]
-    [InlineData(2, 3, false)]
+    [InlineData(2, 3, true)]
     [InlineData(3, 2, true)]
     [InlineData(4, 2, false)]
     public void G3_a_mission_unlocks_when_the_previous_one_is_stored(int n, int accomplished, bool open_to_play)

@@ -108,8 +108,8 @@ public class MissionTests
         Assert.False(m.game_play.activeSelf || m.ui.Radar_btn.activeSelf);
         Assert.True(play_pause_Game.hide_crosshair && play_pause_Game.hide_Radar);
         Assert.Equal(0, Heyzap.HZInterstitialAd.shown);
-        Host.Step(26);
-        Assert.True(Heyzap.HZInterstitialAd.shown > 0);
+        Host.Step(30);
+        Assert.Equal(1, Heyzap.HZInterstitialAd.shown);
     }
 
     [Theory]
@@ -134,8 +134,8 @@ public class MissionTests
         Assert.True(m.ui.mission_failed_dia.activeSelf);
         Assert.Equal(0f, Time.timeScale);
         Assert.False(m.game_play.activeSelf || m.camera.GetComponent<AudioListener>().enabled || GunHanddle.check_infrared);
-        Host.Step(20);
-        Assert.Contains("admob", AdsManager.SharedObject().interstitials_asked);
+        Host.Step(25);
+        Assert.Single(AdsManager.SharedObject().interstitials_asked, "admob");
         m.ui.Restart_level();
         Host.Step(2);
         float time = Time.time;
@@ -176,6 +176,7 @@ public class MissionTests
         m.pause.DoPause();
         Assert.False(m.pause.dialog.activeSelf || play_pause_Game.hide_crosshair);
         Assert.Equal(1f, Time.timeScale);
+        Assert.True(m.game_play.activeSelf && m.ui.Radar_btn.activeSelf && m.camera.GetComponent<AudioListener>().enabled && m.music.GetComponent<AudioSource>().enabled);
         m.pause.main_menu();
         Host.Step();
         Assert.Equal(8, Application.loadedLevel);

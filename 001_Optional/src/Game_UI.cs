@@ -307,11 +307,12 @@ public class Game_UI : MonoBehaviour
         AdsManager.SharedObject().ShowBanner();
         AdsManager.SharedObject().ShowUnityADS();
         show_Pause_dia();
-        
+        show_dia = true;
     }
 
     public void Resume_btn()
     {
+        show_dia = false;
         AdsManager.SharedObject().HideBanner();
         Time.timeScale = 1;
         pause_dia.SetActive(false);

@@ -53,7 +53,7 @@ public class Player_Health : MonoBehaviour {
 			check_mission_status=1;
 			// Delays here count frames, not seconds, so their real length depends on frame rate.
 			check_add_delay++;
-			if(check_add_delay>20)
+			if(check_add_delay==21)
 			{
 				 
 				show_ads();
@@ -80,8 +80,8 @@ public class Player_Health : MonoBehaviour {
 							
 						
 						check_add_delay1 = check_add_delay1 + 1;
-						// The interstitial fires once this counter passes 25.
-						if(check_add_delay1>25)
+						// The interstitial is asked for once, as this counter passes 25.
+						if(check_add_delay1==26)
 						{
 							
 							show_add1();

@@ -169,9 +169,8 @@ public class Level_manager : MonoBehaviour {
         Helis[1].SetActive(true);
         animator.GetComponent<Animator>().SetInteger("level_id", 2);
 
-        // Mission 2 unlocks only when Mission_Accomplished is exactly 1, mission 3 at 2 and
-        // mission 4 at 3; a higher stored value locks the earlier missions again.
-        if (PlayerPrefs.GetInt("Mission_Accomplished") == 1)
+        // Mission 2 unlocks once Mission_Accomplished reaches 1, mission 3 at 2 and mission 4 at 3.
+        if (PlayerPrefs.GetInt("Mission_Accomplished") >= 1)
         {
             play_btn.SetActive(true);
             lock_btn.SetActive(false);
@@ -202,7 +201,7 @@ public class Level_manager : MonoBehaviour {
         Helis[2].SetActive(true);
         animator.GetComponent<Animator>().SetInteger("level_id", 3);
 
-        if (PlayerPrefs.GetInt("Mission_Accomplished") == 2)
+        if (PlayerPrefs.GetInt("Mission_Accomplished") >= 2)
         {
             play_btn.SetActive(true);
             lock_btn.SetActive(false);
@@ -233,7 +232,7 @@ public class Level_manager : MonoBehaviour {
         Helis[3].SetActive(true);
         animator.GetComponent<Animator>().SetInteger("level_id", 4);
 
-        if (PlayerPrefs.GetInt("Mission_Accomplished") == 3)
+        if (PlayerPrefs.GetInt("Mission_Accomplished") >= 3)
         {
             play_btn.SetActive(true);
             lock_btn.SetActive(false);

@@ -25,8 +25,8 @@ public class Menu_manager : MonoBehaviour {
     public GameObject dia_btn;
 
     /// <summary>
-    /// These flags mean "the next press turns it on", not that the sound is on. Both start false,
-    /// so the first press always turns sound off, even when the saved setting is already off.
+    /// These flags mean "the next press turns it on", not that the sound is on. Start sets each
+    /// true when its saved setting is off.
     /// </summary>
     private bool sound_on = false;
     private bool music_on = false;
@@ -55,6 +55,7 @@ public class Menu_manager : MonoBehaviour {
             foreach (GameObject go in all_sounds)
                 go.GetComponent<AudioSource>().enabled = false;
             Sound_btn_image.image.sprite = soundOff_image;
+            sound_on = true;
         }
 
         if (PlayerPrefs.GetString("music") == "musicOn")
@@ -67,6 +68,7 @@ public class Menu_manager : MonoBehaviour {
         {
             bg_music.GetComponent<AudioSource>().enabled = false;
             Music_btn_image.image.sprite = musicOff_image;
+            music_on = true;
         }
     }
 

@@ -177,6 +177,25 @@ public void playGame ()
 		hand_scratches = false;
 		
 		hide_Radar = false;
+		
+		// Brings back what pauseGame turned off; a "sound" pref of 1 keeps the game muted.
+		if (PlayerPrefs.GetInt("sound") != 1) {
+			foreach (GameObject go in all_sounds) {
+				go.GetComponent<AudioListener>().enabled=true;
+			}
+			
+			if(Application.loadedLevelName=="Scene_2")
+			{
+				foreach (GameObject go in gameplay_music) 
+				{
+					go.GetComponent<AudioSource>().enabled=true;
+				}
+			}
+		}
+		
+		Radar_btn.SetActive (true);
+		
+		Gameplay_control.SetActive (true);
 
 	
 	
