@@ -74,9 +74,10 @@ public class ComponentTests
     }
 
     [Theory]
-    [InlineData(-370f, -40f, -10f)]
+    [InlineData(-370f, -10f, -10f)]
     [InlineData(100f, 80f, 80f)]
-    [InlineData(370f, 80f, 10f)]
+    [InlineData(350f, -10f, 80f)]
+    [InlineData(370f, 10f, 10f)]
     public void C1_ClampAngle_wraps_then_clamps(float angle, float orbit, float smooth)
     {
         Assert.Equal(orbit, camRot.ClampAngle(angle, -40f, 80f), 3);
@@ -161,13 +162,12 @@ public class ComponentTests
     }
 
     [Fact]
-    public void C6_off_makes_the_body_kinematic_for_a_while()
+    public void C6_velocity_is_kept_to_one_and_off_makes_the_body_kinematic_for_a_while()
     {
         velocityMinimizer v = Scenes.make<Rigidbody>("body").gameObject.AddComponent<velocityMinimizer>();
         v.rigidbody.velocity = new Vector3(0f, 0f, 6f);
         Host.Step(6);
-        Assert.Equal(6f, v.rigidbody.velocity.z);
-        Assert.Equal(0.6f, v.transform.position.z, 3);
+        Assert.Equal(1f, v.rigidbody.velocity.z);
         typeof(velocityMinimizer).GetMethod("off", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
         Assert.True(v.rigidbody.isKinematic);
         MenuTests.run(0.25f);

@@ -59,7 +59,7 @@ public class GunshipTests
         Assert.False(menu.MenuAudio.activeSelf);
         click(1450f, 1000f);
         Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
-        click(1550f, 800f);
+        click(1450f, 1000f);
         Assert.Equal("True", PlayerPrefs.GetString("SoundOn"));
         click(900f, 1000f);
         Assert.True(menu.splash_img.activeSelf);

@@ -46,10 +46,11 @@ public class MissionTests
     }
 
     [Fact]
-    public void S4_only_the_second_body_hit_scores()
+    public void S4_every_second_body_hit_scores()
     {
         Mission m = open(3);
         Hit_Body_main enemy = m.enemy(new Vector3(0f, 0f, 20f));
+        Hit_Body_main next = m.enemy(new Vector3(0f, 0f, 40f));
         Host.Step();
         Vector3 chest = new Vector3(0f, 1f, 1f);
         Mission.shoot(chest, chest + new Vector3(0f, 0f, 20f));
@@ -60,6 +61,11 @@ public class MissionTests
         Assert.Equal(100, PlayerPrefs.GetInt("Total_points1"));
         Assert.Equal("1 / 14", m.ui.Game_score.text);
         Assert.True(enemy == null);
+        Mission.shoot(chest, chest + new Vector3(0f, 0f, 40f));
+        Assert.True(next != null);
+        Mission.shoot(chest, chest + new Vector3(0f, 0f, 40f));
+        Assert.Equal(200, PlayerPrefs.GetInt("Total_points1"));
+        Assert.True(next == null);
     }
 
     [Fact]

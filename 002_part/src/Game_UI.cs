@@ -1165,6 +1165,7 @@ public class Game_UI : MonoBehaviour {
         audiosource.PlayOneShot(onclick_sound);
         Time.timeScale = 1;
         Pause_dia.SetActive(false);
+        show_dia = false;
         play_pause_Game.hide_crosshair = false;
         Gameplay_control.SetActive(true);
         play_pause_Game.health_paused = false;

@@ -161,6 +161,7 @@ public class Gun_Selection : MonoBehaviour
 		All_guns[3].SetActive(false);
 		All_guns[4].SetActive(false);
 		All_guns[5].SetActive(false);
+		guns_anim[0].enabled = true;
 
 		muzzle_flash[1].SetActive(false);
 		muzzle_flash[2].SetActive(false);
@@ -185,8 +186,8 @@ public class Gun_Selection : MonoBehaviour
 		fireRate.GetComponent<Image>().fillAmount = 0.7f;
 
 
-		// Gun index n is owned when key "Gun_n" stores n. An unowned gun shows Buy and the warning
-		// text, and hides Next, so a locked gun cannot start a mission.
+		// Gun index n is owned when key "Gun_n" stores n. An unowned gun shows Buy, the warning
+		// text when the cash is short, and hides Next, so a locked gun cannot start a mission.
 		if (PlayerPrefs.GetInt("Gun_1") == 1)
 		{
 			next_btn.SetActive(true);
@@ -200,7 +201,7 @@ public class Gun_Selection : MonoBehaviour
 		{
 			next_btn.SetActive(false);
 			buy_btn.SetActive(true);
-			cash_txt.text = "not enough cash";
+			cash_txt.text = PlayerPrefs.GetInt("Total_points1") < 27000 ? "not enough cash" : string.Empty;
 		}
 
 		All_guns[1].SetActive(true);
@@ -210,9 +211,10 @@ public class Gun_Selection : MonoBehaviour
 		All_guns[4].SetActive(false);
 		All_guns[5].SetActive(false);
 		
-		// Only the animators of lower indexes are turned off. guns_anim needs at least as many
-		// entries as the highest index disabled here, which is 5 in sixth_gun.
+		// The animators of lower indexes are turned off and this gun's is turned on. guns_anim
+		// needs an entry for each of the six guns.
 		guns_anim[0].enabled = false;
+		guns_anim[1].enabled = true;
 		
 		muzzle_flash[0].SetActive(false);
 		muzzle_flash[2].SetActive(false);
@@ -244,7 +246,7 @@ public class Gun_Selection : MonoBehaviour
 		{
 			next_btn.SetActive(false);
 			buy_btn.SetActive(true);
-			cash_txt.text = "not enough cash";
+			cash_txt.text = PlayerPrefs.GetInt("Total_points1") < 49000 ? "not enough cash" : string.Empty;
 		}
 		All_guns[2].SetActive(true);
 		All_guns[0].SetActive(false);
@@ -255,6 +257,7 @@ public class Gun_Selection : MonoBehaviour
 		
 		guns_anim[0].enabled = false;
 		guns_anim[1].enabled = false;
+		guns_anim[2].enabled = true;
 		
 		muzzle_flash[0].SetActive(false);
 		muzzle_flash[1].SetActive(false);
@@ -286,7 +289,7 @@ public class Gun_Selection : MonoBehaviour
 		{
 			next_btn.SetActive(false);
 			buy_btn.SetActive(true);
-			cash_txt.text = "not enough cash";
+			cash_txt.text = PlayerPrefs.GetInt("Total_points1") < 82000 ? "not enough cash" : string.Empty;
 		}
 		
 		All_guns[3].SetActive(true);
@@ -299,6 +302,7 @@ public class Gun_Selection : MonoBehaviour
 		guns_anim[0].enabled = false;
 		guns_anim[1].enabled = false;
 		guns_anim[2].enabled = false;
+		guns_anim[3].enabled = true;
 		
 		muzzle_flash[0].SetActive(false);
 		muzzle_flash[1].SetActive(false);
@@ -330,7 +334,7 @@ public class Gun_Selection : MonoBehaviour
 		{
 			next_btn.SetActive(false);
 			buy_btn.SetActive(true);
-			cash_txt.text = "not enough cash";
+			cash_txt.text = PlayerPrefs.GetInt("Total_points1") < 122000 ? "not enough cash" : string.Empty;
 		}
 		
 		All_guns[4].SetActive(true);
@@ -344,6 +348,7 @@ public class Gun_Selection : MonoBehaviour
 		guns_anim[1].enabled = false;
 		guns_anim[2].enabled = false;
 		guns_anim[3].enabled = false;
+		guns_anim[4].enabled = true;
 		
 		muzzle_flash[0].SetActive(false);
 		muzzle_flash[1].SetActive(false);
@@ -374,7 +379,7 @@ public class Gun_Selection : MonoBehaviour
 		{
 			next_btn.SetActive(false);
 			buy_btn.SetActive(true);
-			cash_txt.text = "not enough cash";
+			cash_txt.text = PlayerPrefs.GetInt("Total_points1") < 159000 ? "not enough cash" : string.Empty;
 		}
 		
 		All_guns[5].SetActive(true);
@@ -389,6 +394,7 @@ public class Gun_Selection : MonoBehaviour
 		guns_anim[2].enabled = false;
 		guns_anim[3].enabled = false;
 		guns_anim[4].enabled = false;
+		guns_anim[5].enabled = true;
 		
 		muzzle_flash[0].SetActive(false);
 		muzzle_flash[1].SetActive(false);

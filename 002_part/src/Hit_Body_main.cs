@@ -85,11 +85,12 @@ public class Hit_Body_main : AS_BulletHiter
 			print("Tag : " + hit.collider.tag);
 			cash_amount.GetComponent<Text>().enabled = true;
 			Attack_on_Player.alert = false;
-			// This counter is shared by every enemy and never reset during a hit. Only the second
-			// body hit in a scene counts (100 cash); the first and third onward give nothing here.
+			// This counter is shared by every enemy. Every second body hit counts (100 cash) and
+			// starts the count again.
 			number_of_shoot++;
 			if (number_of_shoot == 2)
 			{
+				number_of_shoot = 0;
 				Game_UI.score++;
 				if (RootObject.GetComponent<Enemy_Status>())
 				{

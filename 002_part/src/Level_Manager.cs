@@ -274,9 +274,9 @@ public class Level_Manager : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// Maps mission 1 to 5 onto return animator states 6 to 10; with level_num 0 nothing
-		/// happens. The 3.2 second wait lets the fly-back finish before the map and buttons come
-		/// back.
+		/// Maps mission 1 to 5 onto return animator states 6 to 10, then closes the mission
+		/// (level_num 0); with level_num 0 nothing happens. The 3.2 second wait lets the fly-back
+		/// finish before the map and buttons come back.
 		/// </summary>
 		public void back_to_level ()
 		{
@@ -307,6 +307,7 @@ public class Level_Manager : MonoBehaviour
 						Invoke ("hide_mission_dia", 0.05f);
 						Invoke ("set_true_mainCam", 3.2f);
 				}
+				level_num = 0;
 		}
 		
 		public void goto_default_state ()

@@ -147,7 +147,7 @@ public class Menu : MonoBehaviour
 					PlayerPrefs.Save ();
 				}
 			} else {
-				if (GUI.Button (new Rect (SW - (SH * 0.38f), SH * 0.7f, SH * 0.15f, SH * 0.196f), texSoundOff, mySkin.customStyles [0])) {
+				if (GUI.Button (new Rect (SW - (SH * 0.47f), SH * 0.89f, SH * 0.22f, SH * 0.266f), texSoundOff, mySkin.customStyles [0])) {
 					PlayerPrefs.SetString ("SoundOn", "True");
 					PlayerPrefs.Save ();
 				}

@@ -111,8 +111,7 @@ public class camRot:MonoBehaviour
 		        distanceCurrent -= (touchDeltaMag-prevTouchDeltaMag)/2;
 			}
 		    distanceCurrent = Mathf.Clamp(distanceCurrent, distanceMin, distanceMax);
-	   		// This ClampAngle shifts by 180 rather than 360, e.g. 200 becomes 20, before clamping
-	   		// to the limits.
+	   		// ClampAngle wraps by 360, e.g. 350 becomes -10, before clamping to the limits.
 	   		y = ClampAngle(y, yMinLimit, yMaxLimit);
 				 
 	        var rotation = Quaternion.Euler(y, x, 0);
@@ -128,9 +127,9 @@ public class camRot:MonoBehaviour
 	public static float  ClampAngle ( float   angle ,   float   min ,   float   max  ){
 		
 		if (angle < -180)
-			angle += 180;
+			angle += 360;
 		if (angle > 180)
-			angle -= 180;
+			angle -= 360;
 		return Mathf.Clamp (angle, min, max);
 		
 	}
