@@ -168,6 +168,7 @@ public class ComponentTests
         v.rigidbody.velocity = new Vector3(0f, 0f, 6f);
         Host.Step(6);
         Assert.Equal(1f, v.rigidbody.velocity.z);
+        Assert.Equal(0.1f, v.transform.position.z, 3);
         typeof(velocityMinimizer).GetMethod("off", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
         Assert.True(v.rigidbody.isKinematic);
         MenuTests.run(0.25f);
