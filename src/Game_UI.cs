@@ -61,7 +61,6 @@ public class Game_UI : MonoBehaviour {
     /// </summary>
     public static int switch_RPG = 0;
     public static bool chain_gun_muzzle = false;
-    private GunHanddle obj;
     private float delay_time = 3f;
     private bool show_Map = true;
     private bool isfade = false;

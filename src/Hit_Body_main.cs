@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Hit_Body_main : AS_BulletHiter 
 {
-	private Game_UI obj1;
+	private Game_UI game_ui;
 	public Text shot;
 	public Animator test_shot;
 	/// <summary>
@@ -43,7 +43,7 @@ public class Hit_Body_main : AS_BulletHiter
 		// tagged collider would use unset fields.
 		if (Application.loadedLevelName == "Scene_1" || Application.loadedLevelName == "Scene_2" || Application.loadedLevelName == "Scene_3" || Application.loadedLevelName == "Scene_4" || Application.loadedLevelName == "Scene_5")
 		{
-			obj1 = GameObject.Find("UI_manager").GetComponent<Game_UI>();
+			game_ui = GameObject.Find("UI_manager").GetComponent<Game_UI>();
 			cash_amount = GameObject.FindGameObjectWithTag("cash");
 			audiosource =source_object.GetComponent<AudioSource>();
 
@@ -72,7 +72,7 @@ public class Hit_Body_main : AS_BulletHiter
 						
 				// The push on impact is the bullet's direction scaled by its HitForce.
 				RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage, bullet.transform.forward * bullet.HitForce);
-				obj1.Score();
+				game_ui.Score();
 				audiosource.PlayOneShot(hitVoice_head);
 				PlayerPrefs.SetInt("Total_points1",
 				                   PlayerPrefs.GetInt("Total_points1") + 200);
@@ -96,7 +96,7 @@ public class Hit_Body_main : AS_BulletHiter
 				{
 					
 					RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage, bullet.transform.forward * bullet.HitForce);
-					obj1.Score();
+					game_ui.Score();
 					audiosource.PlayOneShot(hitVoice_head);
 					PlayerPrefs.SetInt("Total_points1",
 					                   PlayerPrefs.GetInt("Total_points1") + 100);
@@ -118,8 +118,8 @@ public class Hit_Body_main : AS_BulletHiter
 			{
 
 				RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage, bullet.transform.forward * bullet.HitForce);
-				obj1.jeep_distroy_view();
-				obj1.Score();
+				game_ui.jeep_distroy_view();
+				game_ui.Score();
 				PlayerPrefs.SetInt("Total_points1",
 				                   PlayerPrefs.GetInt("Total_points1") + 500);
 				cash_amount.GetComponent<Text>().text = "$ " + PlayerPrefs.GetInt("Total_points1");
@@ -136,8 +136,8 @@ public class Hit_Body_main : AS_BulletHiter
 			if (RootObject.GetComponent<Enemy_Status>())
 			{
 				RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage, bullet.transform.forward * bullet.HitForce);
-				obj1.heli_coming();
-				obj1.Score();
+				game_ui.heli_coming();
+				game_ui.Score();
 				audiosource.PlayOneShot(null);
 				PlayerPrefs.SetInt("Total_points1",
 				                   PlayerPrefs.GetInt("Total_points1") + 1000);
@@ -162,7 +162,7 @@ public class Hit_Body_main : AS_BulletHiter
 			{
 				
 				RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage, bullet.transform.forward * bullet.HitForce);
-				obj1.Score();
+				game_ui.Score();
 				audiosource.PlayOneShot(null);
 
 				PlayerPrefs.SetInt("Total_points1",

@@ -133,8 +133,8 @@ public class GameManager : MonoBehaviour {
 	public int health = 500;
 	public Headbobber script;
 	public int num_of_enemies;
-	Game_UI obj1;
-	handle_HealthBar obj2;      
+	Game_UI game_ui;
+	handle_HealthBar healthbar_handler;      
 	Attack_on_Player attack;
 	int check_dia_delay;
 	GameObject gun;
@@ -156,8 +156,8 @@ public class GameManager : MonoBehaviour {
         // timeScale is global and survives scene loads. The fail dialog sets it to 0, so it must
         // be restored here or a reloaded level stays frozen.
         Time.timeScale = 1;
-        obj1 = GameObject.Find("UI_manager").GetComponent(typeof(Game_UI)) as Game_UI;
-        obj2 = GameObject.FindGameObjectWithTag("Health").GetComponent(typeof(handle_HealthBar)) as handle_HealthBar;
+        game_ui = GameObject.Find("UI_manager").GetComponent(typeof(Game_UI)) as Game_UI;
+        healthbar_handler = GameObject.FindGameObjectWithTag("Health").GetComponent(typeof(handle_HealthBar)) as handle_HealthBar;
         if (Application.loadedLevelName == "Scene_2" || Application.loadedLevelName == "Scene_3" || Application.loadedLevelName == "Scene_4")
         {
             gun = GameObject.FindGameObjectWithTag("gunCam");
@@ -684,7 +684,7 @@ public class GameManager : MonoBehaviour {
 		// Presses are ignored while a reload has locked zoom.
 		if (check_zoom == true) 
 		{
-			obj2.check_which_animation ();
+			healthbar_handler.check_which_animation ();
 			handle_HealthBar.healthbar_anim = 1;
 			if (zoom_in == true) {
 				handle_HealthBar.healthbar_anim = 1;
@@ -702,7 +702,7 @@ public class GameManager : MonoBehaviour {
 			} else 
 			{
 				Time.timeScale =1;
-				obj2.check_which_animation ();
+				healthbar_handler.check_which_animation ();
 				handle_HealthBar.healthbar_anim = 2;
 				GetComponent<Camera> ().fieldOfView = 7;
 				Zoom_Scope.SetActive (true);
