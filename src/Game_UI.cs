@@ -239,7 +239,7 @@ public class Game_UI : MonoBehaviour {
             {
                 // The assignment flips show_dia and the if tests the new value. true means
                 // entering pause, false means resuming.
-                if (show_dia = (show_dia == false) ? true : false) 
+                if (show_dia = !show_dia) 
                 {
                     // timeScale 0 freezes scaled time and pending Invoke timers, but Update and
                     // Escape input still run, so the same key resumes.
@@ -299,7 +299,7 @@ public class Game_UI : MonoBehaviour {
 
                     if (Input.GetKeyDown(KeyCode.Escape))
                     {
-                        if (show_dia = (show_dia == false) ? true : false)
+                        if (show_dia = !show_dia)
                         {
                             Time.timeScale = 0;
                             Pause_dia.SetActive(show_dia);

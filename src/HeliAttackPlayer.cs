@@ -106,7 +106,7 @@ public class HeliAttackPlayer : MonoBehaviour
 
                       audiosource.PlayOneShot(bullet_hit_player);
 
-                      health_percent = Player_Health.check_health * 1f * 100;
+                      health_percent = Player_Health.check_health * 100;
                       // Truncating to an int lets the equality checks below match; values not
                       // listed leave the displayed percentage unchanged.
                       health_percent = (int)health_percent;
@@ -143,17 +143,17 @@ public class HeliAttackPlayer : MonoBehaviour
                       if (health_percent == 79)
                       {
                           check_percent = 25;
-                          health_percentage.text = string.Empty + check_percent + "%"; ;
+                          health_percentage.text = string.Empty + check_percent + "%";
                       }
                       if (health_percent == 75)
                       {
                           check_percent = 20;
-                          health_percentage.text = string.Empty + check_percent + "%"; ;
+                          health_percentage.text = string.Empty + check_percent + "%";
                       }
                       if (health_percent == 73)
                       {
                           check_percent = 10;
-                          health_percentage.text = string.Empty + check_percent + "%"; ;
+                          health_percentage.text = string.Empty + check_percent + "%";
                       }
                       if (health_percent == 69)
                       {

@@ -60,7 +60,7 @@ public class Level_Manager : MonoBehaviour
 			audiosource = source_object.GetComponent<AudioSource> ();   
 		}      
 				
-				animator = this.GetComponent<Animator> ();
+				animator = GetComponent<Animator> ();
 				
 				level_num = 0;
 				empty_desc = false;
@@ -338,7 +338,7 @@ public class Level_Manager : MonoBehaviour
 
 				// The description is passed through the static field so the typing component can
 				// pick it up when enabled.
-				mytext = ("Clear the main entrance of enemy's base from your helicopter.");
+				mytext = "Clear the main entrance of enemy's base from your helicopter.";
 		
 				hint_txt.text = "Use RPG to destroy enemy vehicles.";
 				diff_txt.text = "Easy";
@@ -363,7 +363,7 @@ public class Level_Manager : MonoBehaviour
 				Invoke ("show_mission_dia", 5f);
 				level_num = 2;
 
-				mytext = ("Select the right spot and clear the initial area of enemy's base.");
+				mytext = "Select the right spot and clear the initial area of enemy's base.";
 		
 				hint_txt.text = "Select the better spot with better visibility at enemies.";
 				diff_txt.text = "Medium";
@@ -386,7 +386,7 @@ public class Level_Manager : MonoBehaviour
 				Invoke ("show_mission_dia", 5f);
 				level_num = 3;
 
-				mytext = ("Clear 7 watch towers, each tower is guarded with 2 armed soldiers.");
+				mytext = "Clear 7 watch towers, each tower is guarded with 2 armed soldiers.";
 		
 				hint_txt.text = "Be quick while using your aiming and shooting abilities.";
 				diff_txt.text = "Hard";
@@ -411,7 +411,7 @@ public class Level_Manager : MonoBehaviour
 				Invoke ("show_mission_dia", 4f);
 				level_num = 4;
 		
-				mytext = ("Kill the armed gunmen, reach the machine gun and destroy their air defence.");
+				mytext = "Kill the armed gunmen, reach the machine gun and destroy their air defence.";
 		
 				hint_txt.text = "Be careful while moving towards the machine gun.";
 				diff_txt.text = "Hard";
@@ -433,7 +433,7 @@ public class Level_Manager : MonoBehaviour
 				Invoke ("show_mission_dia", 4.5f);
 				level_num = 5;
 
-				mytext = ("Plant 4 bombs at various spots in the base, each spot has a number of armed gunmen.");
+				mytext = "Plant 4 bombs at various spots in the base, each spot has a number of armed gunmen.";
 			
 				hint_txt.text = "Choose the easiest way to reach your next spot.";
 				diff_txt.text = "Very hard";

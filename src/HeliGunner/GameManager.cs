@@ -156,15 +156,15 @@ public class GameManager : MonoBehaviour {
         // timeScale is global and survives scene loads. The fail dialog sets it to 0, so it must
         // be restored here or a reloaded level stays frozen.
         Time.timeScale = 1;
-        game_ui = GameObject.Find("UI_manager").GetComponent(typeof(Game_UI)) as Game_UI;
-        healthbar_handler = GameObject.FindGameObjectWithTag("Health").GetComponent(typeof(handle_HealthBar)) as handle_HealthBar;
+        game_ui = GameObject.Find("UI_manager").GetComponent<Game_UI>();
+        healthbar_handler = GameObject.FindGameObjectWithTag("Health").GetComponent<handle_HealthBar>();
         if (Application.loadedLevelName == "Scene_2" || Application.loadedLevelName == "Scene_3" || Application.loadedLevelName == "Scene_4")
         {
             gun = GameObject.FindGameObjectWithTag("gunCam");
             muzzle = GameObject.FindGameObjectWithTag("muzzle");
         }
         cam = GameObject.FindGameObjectWithTag("MainCamera");
-        audio_source = GetComponent(typeof(AudioSource)) as AudioSource;
+        audio_source = GetComponent<AudioSource>();
         muzzleFlash.enabled = false;
 		checkAdd = true;
 		// Sized from screen height so the button stays square. On 1920 x 1080 it is 233 px wide at
@@ -294,10 +294,10 @@ public class GameManager : MonoBehaviour {
         // Mouse look is off while any pause or mission dialog is open.
         if (Pause_dia.activeInHierarchy ||  missionComp_dia.activeInHierarchy || missionFail_dia.activeInHierarchy) 
         {
-            (GetComponent<Camera>().GetComponent(typeof(MouseLock)) as MouseLock).enabled = false;           
+            GetComponent<Camera>().GetComponent<MouseLock>().enabled = false;           
          } 
         else{
-            (GetComponent<Camera>().GetComponent(typeof(MouseLock)) as MouseLock).enabled = true;
+            GetComponent<Camera>().GetComponent<MouseLock>().enabled = true;
          }
 
         
@@ -305,14 +305,14 @@ public class GameManager : MonoBehaviour {
         // controllable.
         if (Zoom_Scope.activeInHierarchy == true)
         {
-            (GetComponent<Camera>().GetComponent(typeof(MouseLock)) as MouseLock).sensitivityX = 0.15f;
-            (GetComponent<Camera>().GetComponent(typeof(MouseLock)) as MouseLock).sensitivityY = 0.15f;
+            GetComponent<Camera>().GetComponent<MouseLock>().sensitivityX = 0.15f;
+            GetComponent<Camera>().GetComponent<MouseLock>().sensitivityY = 0.15f;
 
         }
         else
         {
-            (GetComponent<Camera>().GetComponent(typeof(MouseLock)) as MouseLock).sensitivityX = 0.3f;
-            (GetComponent<Camera>().GetComponent(typeof(MouseLock)) as MouseLock).sensitivityY = 0.3f;
+            GetComponent<Camera>().GetComponent<MouseLock>().sensitivityX = 0.3f;
+            GetComponent<Camera>().GetComponent<MouseLock>().sensitivityY = 0.3f;
 
         }
 
@@ -328,7 +328,7 @@ public class GameManager : MonoBehaviour {
             // scene's score threshold is met.
             Invoke("show_missionComp_dia", 12f);
 			if (Game_UI.check_pause == false) {
-				(player.GetComponent (typeof(CameraRotation)) as CameraRotation).enabled = true;
+				player.GetComponent<CameraRotation>().enabled = true;
 			}
             // Health is checked only on frames where the rocket-fire flag was set.
             if (currentHealth <= 0)
@@ -448,7 +448,7 @@ public class GameManager : MonoBehaviour {
 			}   
             if (playerGunBurst >0){
                 playerGunBurst --;
-                Ammo_pack.text = playerGunBurst + " / " +"30";   
+                Ammo_pack.text = playerGunBurst + " / 30";   
             }         
             // The 30th round starts the reload in the same call, before the hit is resolved.
             if (Time.time > timeReload && playerGunBurst <= 0 && countReload > 0)
@@ -695,7 +695,7 @@ public class GameManager : MonoBehaviour {
 				// gun and muzzle are looked up only in these scenes, so they are touched only
 				// under the same test.
 				if (Application.loadedLevelName == "Scene_2" || Application.loadedLevelName == "Scene_3" || Application.loadedLevelName == "Scene_4") {
-					(gun.GetComponent (typeof(Camera)) as Camera).fieldOfView = 60;
+					gun.GetComponent<Camera>().fieldOfView = 60;
 					muzzle.SetActive (true);
 				}
 				zoom_in = false;
@@ -707,7 +707,7 @@ public class GameManager : MonoBehaviour {
 				GetComponent<Camera> ().fieldOfView = 7;
 				Zoom_Scope.SetActive (true);
 				if (Application.loadedLevelName == "Scene_2" || Application.loadedLevelName == "Scene_3" || Application.loadedLevelName == "Scene_4") {
-					(gun.GetComponent (typeof(Camera)) as Camera).fieldOfView = 1;
+					gun.GetComponent<Camera>().fieldOfView = 1;
 					muzzle.SetActive (false);
 				}
 				zoom_in = true;
@@ -728,28 +728,28 @@ public class GameManager : MonoBehaviour {
 		{
 			Game_UI.Check_UI = true;
 			Game_UI.mission_status = 1;
-			(GetComponent<Camera> ().GetComponent(typeof(MouseLock)) as MouseLock).enabled = false;
+			GetComponent<Camera> ().GetComponent<MouseLock>().enabled = false;
 			PlayerPrefs.SetInt("Mission_Accomplished", 1);
 		}
 		if (Application.loadedLevelName == "Scene_2" && score > 130)
 		{
 			Game_UI.Check_UI = true;
 			Game_UI.mission_status = 1;
-			(GetComponent<Camera> ().GetComponent(typeof(MouseLock)) as MouseLock).enabled = false;
+			GetComponent<Camera> ().GetComponent<MouseLock>().enabled = false;
 			PlayerPrefs.SetInt("Mission_Accomplished", 2);
 		}
 		if (Application.loadedLevelName == "Scene_3" && score > 170)
 		{
 			Game_UI.Check_UI = true;
 			Game_UI.mission_status = 1;	
-			(GetComponent<Camera> ().GetComponent(typeof(MouseLock)) as MouseLock).enabled = false;		
+			GetComponent<Camera> ().GetComponent<MouseLock>().enabled = false;		
 			PlayerPrefs.SetInt("Mission_Accomplished", 3);
 		}
 		if (Application.loadedLevelName == "Scene_4" && score > 170)
 		{
 			Game_UI.Check_UI = true;
 			Game_UI.mission_status = 1;	
-			(GetComponent<Camera> ().GetComponent(typeof(MouseLock)) as MouseLock).enabled = false;		
+			GetComponent<Camera> ().GetComponent<MouseLock>().enabled = false;		
 		}
 	}
 	
@@ -760,12 +760,12 @@ public class GameManager : MonoBehaviour {
 		// Freezing time also holds pending Invoke calls such as show_missionComp_dia and
 		// ReloadAmmoPack, since Invoke runs on scaled time.
 		Time.timeScale = 0;
-		(GetComponent<Camera> ().GetComponent(typeof(MouseLock)) as MouseLock).enabled = false;
-		(player.GetComponent (typeof(CameraRotation)) as CameraRotation).enabled = false;
+		GetComponent<Camera> ().GetComponent<MouseLock>().enabled = false;
+		player.GetComponent<CameraRotation>().enabled = false;
     }  
     public virtual void ReloadAmmoPack()
     {        
-        Ammo_pack.text = "30" + " / " + "30";       
+        Ammo_pack.text = "30 / 30";       
 		check_zoom = true;
 		zoom_btn.SetActive (true);
     }
