@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 [RequireComponent(typeof(AudioSource))]
@@ -8,35 +7,31 @@ public class AS_SoundOnHit : MonoBehaviour
 
 	public AudioClip[] Sounds;
 
-	public AS_SoundOnHit()
-	{
-	}
-
 	private void Start()
 	{
-		if (base.audio != null && this.Sounds != null && this.Sounds.Length > 0)
+		if (audio != null && Sounds != null && Sounds.Length > 0)
 		{
-			this.audiosource = base.audio;
-			this.audiosource.pitch = Time.timeScale;
+			audiosource = audio;
+			audiosource.pitch = Time.timeScale;
 			// Pitch follows the time scale so slow motion lowers the sound, but it is floored at
 			// 0.5; at timeScale 0.2 it stays 0.5.
-			if (this.audiosource.pitch < 0.5f)
+			if (audiosource.pitch < 0.5f)
 			{
-				this.audiosource.pitch = 0.5f;
+				audiosource.pitch = 0.5f;
 			}
 			// Range with int bounds excludes the maximum, so the index stays within the array.
-			this.audiosource.PlayOneShot(this.Sounds[UnityEngine.Random.Range(0, this.Sounds.Length)]);
+			audiosource.PlayOneShot(Sounds[Random.Range(0, Sounds.Length)]);
 		}
 	}
 
 	private void Update()
 	{
-		if (this.audiosource != null && this.Sounds != null && this.Sounds.Length > 0)
+		if (audiosource != null && Sounds != null && Sounds.Length > 0)
 		{
-			this.audiosource.pitch = Time.timeScale;
-			if (this.audiosource.pitch < 0.5f)
+			audiosource.pitch = Time.timeScale;
+			if (audiosource.pitch < 0.5f)
 			{
-				this.audiosource.pitch = 0.5f;
+				audiosource.pitch = 0.5f;
 			}
 		}
 	}

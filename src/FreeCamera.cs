@@ -4,10 +4,6 @@ public class FreeCamera : MonoBehaviour
 {
 	public float Speed = 10f;
 
-	public FreeCamera()
-	{
-	}
-
 	private void Start()
 	{
 	}
@@ -21,6 +17,6 @@ public class FreeCamera : MonoBehaviour
 			speedMultiplier = 2f;
 		}
 		// Scaling by deltaTime makes Speed units per second regardless of frame rate.
-		base.transform.position = base.transform.position + ((base.transform.forward * Input.GetAxis("Vertical") + base.transform.right * Input.GetAxis("Horizontal")) * this.Speed * speedMultiplier * Time.deltaTime);
+		transform.position = transform.position + ((transform.forward * Input.GetAxis("Vertical") + transform.right * Input.GetAxis("Horizontal")) * Speed * speedMultiplier * Time.deltaTime);
 	}
 }
