@@ -14,7 +14,7 @@ public class ComponentTests
     static float distance(Component c, Transform target) { return Vector3.Distance(c.transform.position, target.position); }
 
     [Fact]
-    public void C1_orbit_camera_swipe_turns_and_drifts()
+    public void orbit_camera_swipe_turns_and_drifts()
     {
         Transform target = Scenes.make("target").transform;
         CameraRotation cam = Scenes.make<CameraRotation>("camera");
@@ -35,7 +35,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void C1_pinch_and_scroll_stay_within_the_distance_bounds()
+    public void pinch_and_scroll_stay_within_the_distance_bounds()
     {
         Transform target = Scenes.make("target").transform;
         camRot cam = Scenes.make<camRot>("camera");
@@ -54,7 +54,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void C1_smooth_look_swipe_turns_both_ways_then_drifts()
+    public void smooth_look_swipe_turns_both_ways_then_drifts()
     {
         SmoothLookAt look = Scenes.make<SmoothLookAt>("look");
         look.target = Scenes.make("target").transform;
@@ -78,14 +78,14 @@ public class ComponentTests
     [InlineData(100f, 80f, 80f)]
     [InlineData(350f, -10f, 80f)]
     [InlineData(370f, 10f, 10f)]
-    public void C1_ClampAngle_wraps_then_clamps(float angle, float orbit, float smooth)
+    public void ClampAngle_wraps_then_clamps(float angle, float orbit, float smooth)
     {
         Assert.Equal(orbit, camRot.ClampAngle(angle, -40f, 80f), 3);
         Assert.Equal(smooth, SmoothLookAt.ClampAngle(angle, -40f, 80f), 3);
     }
 
     [Fact]
-    public void C1_calibration_maps_the_start_reading_to_the_reference_axis()
+    public void calibration_maps_the_start_reading_to_the_reference_axis()
     {
         Host.SetAcceleration(new Vector3(0f, -1f, 0f));
         camRot cam = Scenes.make<camRot>("camera");
@@ -100,7 +100,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void C2_free_camera_moves_by_its_axes_and_Shift_doubles()
+    public void free_camera_moves_by_its_axes_and_Shift_doubles()
     {
         FreeCamera cam = Scenes.make<FreeCamera>("camera");
         Host.SetAxis("Vertical", 1f);
@@ -114,7 +114,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void C3_mouse_lock_locks_the_cursor_and_looks_by_its_sensitivity()
+    public void mouse_lock_locks_the_cursor_and_looks_by_its_sensitivity()
     {
         MouseLock look = Scenes.make<MouseLock>("camera");
         look.sensitivityX = 0.5f;
@@ -127,7 +127,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void C4_calibrated_input_is_the_reading_less_the_stored_one()
+    public void calibrated_input_is_the_reading_less_the_stored_one()
     {
         Scenes.make<AccelerometerCalibrator>("calibrator");
         Host.SetAcceleration(new Vector3(0.1f, -0.9f, 0.2f));
@@ -142,7 +142,7 @@ public class ComponentTests
     [Theory]
     [InlineData(0.7f, 0.7f)]
     [InlineData(0.2f, 0.5f)]
-    public void C5_hit_sound_plays_one_clip_with_pitch_following_time(float scale, float pitch)
+    public void hit_sound_plays_one_clip_with_pitch_following_time(float scale, float pitch)
     {
         AS_SoundOnHit hit = Scenes.make<AS_SoundOnHit>("hit_sound");
         hit.Sounds = new[] { Scenes.clip("a"), Scenes.clip("b") };
@@ -162,7 +162,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void C6_velocity_is_kept_to_one_and_off_makes_the_body_kinematic_for_a_while()
+    public void velocity_is_kept_to_one_and_off_makes_the_body_kinematic_for_a_while()
     {
         velocityMinimizer v = Scenes.make<Rigidbody>("body").gameObject.AddComponent<velocityMinimizer>();
         v.rigidbody.velocity = new Vector3(0f, 0f, 6f);
@@ -178,7 +178,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void C7_lerp_by_frame_time_is_printed_each_frame()
+    public void lerp_by_frame_time_is_printed_each_frame()
     {
         testeeee t = Scenes.make<testeeee>("lerp");
         Host.Step(3);

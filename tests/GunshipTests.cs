@@ -47,7 +47,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G1_OnGUI_menu_toggles_and_starts_the_mission()
+    public void OnGUI_menu_toggles_and_starts_the_mission()
     {
         Menu.checkAdd = 1;
         Menu.isQuit = false;
@@ -74,7 +74,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G1_stored_False_stays_and_Escape_toggles_the_quit_prompt()
+    public void stored_False_stays_and_Escape_toggles_the_quit_prompt()
     {
         Menu.isQuit = false;
         PlayerPrefs.SetString("MusicOn", "False");
@@ -94,7 +94,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G2_button_menu_sound_music_quit_and_play()
+    public void button_menu_sound_music_quit_and_play()
     {
         Gunship g = open(0);
         Menu_manager menu = g.menu;
@@ -136,7 +136,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G2_stored_prefs_set_sources_and_sprites()
+    public void stored_prefs_set_sources_and_sprites()
     {
         PlayerPrefs.SetString("sound", "soundOff");
         PlayerPrefs.SetString("music", "musicOff");
@@ -149,7 +149,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G3_mission_select_briefs_and_plays_mission_1()
+    public void mission_select_briefs_and_plays_mission_1()
     {
         Level_manager select = open(5).select;
         select.Goto_default_then_level1();
@@ -172,7 +172,7 @@ public class GunshipTests
     [InlineData(2, 3, true)]
     [InlineData(3, 2, true)]
     [InlineData(4, 2, false)]
-    public void G3_a_mission_unlocks_when_the_previous_one_is_stored(int n, int accomplished, bool open_to_play)
+    public void a_mission_unlocks_when_the_previous_one_is_stored(int n, int accomplished, bool open_to_play)
     {
         PlayerPrefs.SetInt("Mission_Accomplished", accomplished);
         Level_manager select = open(5).select;
@@ -187,7 +187,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G3_flying_back_reloads_and_Escape_and_level_buttons()
+    public void flying_back_reloads_and_Escape_and_level_buttons()
     {
         Gunship g = open(5);
         Level_manager select = g.select;
@@ -211,7 +211,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G3_sound_and_music_prefs_apply_to_the_select_screen()
+    public void sound_and_music_prefs_apply_to_the_select_screen()
     {
         PlayerPrefs.SetString("sound", "soundOff");
         PlayerPrefs.SetString("music", "musicOff");
@@ -223,7 +223,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G4_thirty_rounds_then_reload()
+    public void thirty_rounds_then_reload()
     {
         Gunship g = open(1);
         g.gm.Fire_btn();
@@ -252,7 +252,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G4_the_gun_clicks_empty_after_its_last_reload()
+    public void the_gun_clicks_empty_after_its_last_reload()
     {
         Gunship g = open(1);
         PlayerPrefs.SetString("SoundOn", "True");
@@ -271,7 +271,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G5_soldiers_score_once_and_die()
+    public void soldiers_score_once_and_die()
     {
         Gunship g = open(1);
         GameObject soldier = g.target("Enemy1");
@@ -298,7 +298,7 @@ public class GunshipTests
     [InlineData(1, "jeep", false)]
     [InlineData(4, "jeep1", true)]
     [InlineData(4, "jeep2", true)]
-    public void G5_jeeps_explode_on_the_fifth_hit_in_their_scene(int scene, string tag, bool explodes)
+    public void jeeps_explode_on_the_fifth_hit_in_their_scene(int scene, string tag, bool explodes)
     {
         Gunship g = open(scene);
         GameObject jeep = g.gm.jeepmain = g.gm.jeepmain2 = g.target(tag);
@@ -312,7 +312,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G5_metal_roof_and_ground_effects()
+    public void metal_roof_and_ground_effects()
     {
         Gunship g = open(1);
         GameObject cooling = g.target("Cooling");
@@ -331,7 +331,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G6_scope_zooms_both_cameras_and_slows_the_look()
+    public void scope_zooms_both_cameras_and_slows_the_look()
     {
         Gunship g = open(2);
         g.gm.Zoom_btn();
@@ -360,7 +360,7 @@ public class GunshipTests
     [InlineData(1, 9, 0)]
     [InlineData(2, 14, 2)]
     [InlineData(3, 18, 3)]
-    public void G7_mission_completes_past_the_scene_score(int scene, int kills, int stored)
+    public void mission_completes_past_the_scene_score(int scene, int kills, int stored)
     {
         Gunship g = open(scene);
         for (int i = 0; i < kills; i++)
@@ -376,7 +376,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G7_no_health_fails_the_mission_and_the_HUD_goes()
+    public void no_health_fails_the_mission_and_the_HUD_goes()
     {
         Gunship g = open(1);
         Assert.Equal("Score : 0", score());
@@ -393,7 +393,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G7_pause_and_death_screen_buttons()
+    public void pause_and_death_screen_buttons()
     {
         Gunship g = open(3);
         Host.Step();
@@ -419,7 +419,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G8_gunner_pause_and_resume()
+    public void gunner_pause_and_resume()
     {
         Gunship g = open(2);
         escape();
@@ -440,7 +440,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G8_result_dialogs_and_their_buttons()
+    public void result_dialogs_and_their_buttons()
     {
         Gunship g = open(4);
         HeliGunner.Game_UI.mission_status = 1;
@@ -472,7 +472,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G8_sound_and_music_prefs_on_the_dialogs()
+    public void sound_and_music_prefs_on_the_dialogs()
     {
         PlayerPrefs.SetString("sound", "soundOff");
         PlayerPrefs.SetString("music", "musicOff");
@@ -490,7 +490,7 @@ public class GunshipTests
     [InlineData(1, 1)]
     [InlineData(2, 2)]
     [InlineData(0, 7)]
-    public void G9_health_bar_state_follows_the_animation_flag(int anim, int state)
+    public void health_bar_state_follows_the_animation_flag(int anim, int state)
     {
         handle_HealthBar bar = open(1).bar;
         Animator animator = bar.GetComponent<Animator>();
@@ -503,7 +503,7 @@ public class GunshipTests
     }
 
     [Fact]
-    public void G10_shake_turns_the_head_bob_on_one_call_in_three()
+    public void shake_turns_the_head_bob_on_one_call_in_three()
     {
         Gunship g = open(1);
         int on = 0;

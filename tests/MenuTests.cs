@@ -39,7 +39,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S1_main_menu_exit_dialog_and_buttons()
+    public void main_menu_exit_dialog_and_buttons()
     {
         Level_Manager menu = open(8);
         Assert.True(AdsManager.SharedObject().banner_showing);
@@ -65,7 +65,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S1_Exit_No_closes_the_dialog_and_the_next_Escape_opens_it()
+    public void Exit_No_closes_the_dialog_and_the_next_Escape_opens_it()
     {
         Level_Manager menu = open(8);
         escape();
@@ -80,7 +80,7 @@ public class MenuTests
     [InlineData(1)]
     [InlineData(2)]
     [InlineData(5)]
-    public void S1_level_buttons_load_their_mission(int n)
+    public void level_buttons_load_their_mission(int n)
     {
         Level_Manager menu = open(8);
         typeof(Level_Manager).GetMethod("Level_" + n).Invoke(menu, null);
@@ -94,7 +94,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S2_mission_briefing_is_typed_and_Next_loads_the_mission()
+    public void mission_briefing_is_typed_and_Next_loads_the_mission()
     {
         Level_Manager map = open(6);
         pick(map, 1);
@@ -124,7 +124,7 @@ public class MenuTests
     [InlineData(3, 2, true)]
     [InlineData(4, 2, false)]
     [InlineData(5, 4, true)]
-    public void S2_Next_is_enabled_when_the_previous_mission_is_stored(int n, int stored, bool enabled)
+    public void Next_is_enabled_when_the_previous_mission_is_stored(int n, int stored, bool enabled)
     {
         PlayerPrefs.SetInt("level_" + (n - 1), stored);
         Level_Manager map = open(6);
@@ -135,7 +135,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S2_flying_back_restores_the_map_then_Escape_leaves_it()
+    public void flying_back_restores_the_map_then_Escape_leaves_it()
     {
         Level_Manager map = open(6);
         pick(map, 3);
@@ -160,7 +160,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S2_sound_pref_switches_the_map_listeners()
+    public void sound_pref_switches_the_map_listeners()
     {
         PlayerPrefs.SetInt("sound", 1);
         Level_Manager map = open(6);
@@ -171,7 +171,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S3_store_buys_a_gun_with_enough_cash_and_goes_to_the_map()
+    public void store_buys_a_gun_with_enough_cash_and_goes_to_the_map()
     {
         Gun_Selection store = open_store(30000);
         Assert.Equal("$ 30000", find<Text>("cash").text);
@@ -193,7 +193,7 @@ public class MenuTests
     [InlineData("fourth_gun", 82000, 3)]
     [InlineData("fifth_gun", 122000, 4)]
     [InlineData("sixth_gun", 159000, 5)]
-    public void S3_each_gun_costs_its_shown_price(string gun, int price, int n)
+    public void each_gun_costs_its_shown_price(string gun, int price, int n)
     {
         Gun_Selection store = open_store(price - 1);
         typeof(Gun_Selection).GetMethod(gun).Invoke(store, null);
@@ -211,7 +211,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S3_owned_guns_come_unlocked_and_Escape_goes_home()
+    public void owned_guns_come_unlocked_and_Escape_goes_home()
     {
         PlayerPrefs.SetInt("Gun_3", 3);
         Gun_Selection store = open_store(0);
@@ -229,7 +229,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S15_menu_soldier_cycles_its_idle_animations()
+    public void menu_soldier_cycles_its_idle_animations()
     {
         GameObject soldier = Scenes.make("soldier");
         soldier.AddComponent<Animation>();
@@ -245,7 +245,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void S16_ads_panel_sets_up_the_manager_and_reaches_each_ad()
+    public void ads_panel_sets_up_the_manager_and_reaches_each_ad()
     {
         MediationADS ads = Scenes.make<MediationADS>("ads");
         Host.Step();

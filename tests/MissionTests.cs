@@ -31,7 +31,7 @@ public class MissionTests
     static string text(string name) { return find<Text>(name).text; }
 
     [Fact]
-    public void S4_head_shot_kills_scores_and_pays()
+    public void head_shot_kills_scores_and_pays()
     {
         Mission m = open(1);
         Hit_Body_main enemy = head_shot(m);
@@ -46,7 +46,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S4_every_second_body_hit_scores()
+    public void every_second_body_hit_scores()
     {
         Mission m = open(3);
         Hit_Body_main enemy = m.enemy(new Vector3(0f, 0f, 20f));
@@ -69,7 +69,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S4_gunship_pays_and_ground_clears_the_alert()
+    public void gunship_pays_and_ground_clears_the_alert()
     {
         Mission m = open(2);
         m.enemy(new Vector3(0f, 0f, 30f), "gunship");
@@ -89,7 +89,7 @@ public class MissionTests
     [InlineData(3, 13, "13 / 14", 0.09f)]
     [InlineData(4, 5, "5 / 8", 0.45f)]
     [InlineData(5, 19, "19 / 20", 0.07f)]
-    public void S4_score_text_and_bar_follow_the_scene_target(int scene, int score, string shown, float bar)
+    public void score_text_and_bar_follow_the_scene_target(int scene, int score, string shown, float bar)
     {
         Mission m = open(scene);
         Game_UI.score = score;
@@ -99,7 +99,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S5_mission_complete_pays_the_reward_and_shows_the_dialog()
+    public void mission_complete_pays_the_reward_and_shows_the_dialog()
     {
         Mission m = open(3);
         Game_UI.score = 13;
@@ -121,7 +121,7 @@ public class MissionTests
     [Theory]
     [InlineData(2, 9, 3500)]
     [InlineData(4, 7, 8500)]
-    public void S5_each_mission_stores_its_level_and_reward(int scene, int score, int reward)
+    public void each_mission_stores_its_level_and_reward(int scene, int score, int reward)
     {
         Mission m = open(scene);
         Game_UI.score = score;
@@ -132,7 +132,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S6_empty_health_fails_the_mission()
+    public void empty_health_fails_the_mission()
     {
         Mission m = open(4);
         m.health.health.fillAmount = -0.2f;
@@ -151,7 +151,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S7_Escape_pauses_and_resumes_a_mission()
+    public void Escape_pauses_and_resumes_a_mission()
     {
         Mission m = open(3);
         Host.Step();
@@ -170,7 +170,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S7_pause_script_pauses_resumes_and_goes_to_the_main_menu()
+    public void pause_script_pauses_resumes_and_goes_to_the_main_menu()
     {
         Mission m = open(2);
         Host.Step();
@@ -189,7 +189,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S7_dialog_buttons_resume_restart_and_leave()
+    public void dialog_buttons_resume_restart_and_leave()
     {
         Mission m = open(4);
         Host.Step();
@@ -212,7 +212,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S8_radar_map_swaps_cameras_and_Escape_closes_it()
+    public void radar_map_swaps_cameras_and_Escape_closes_it()
     {
         Mission m = open(1);
         m.ui.show_RadarMap();
@@ -232,7 +232,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S9_scope_flags_across_pause_and_resume()
+    public void scope_flags_across_pause_and_resume()
     {
         Mission m = open(5);
         Host.Step();
@@ -247,7 +247,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S10_Scene_1_RPG_and_jeep_finale()
+    public void Scene_1_RPG_and_jeep_finale()
     {
         Gun_Selection.gun_num = 2;
         Mission m = open(1);
@@ -300,7 +300,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S11_Scene_2_right_spot_and_its_helicopter()
+    public void Scene_2_right_spot_and_its_helicopter()
     {
         Mission m = open(2);
         Select_Spot_to_Shoot s = spots(m);
@@ -322,7 +322,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S11_Scene_2_left_spot_moves_the_player_there()
+    public void Scene_2_left_spot_moves_the_player_there()
     {
         Mission m = open(2);
         Select_Spot_to_Shoot s = spots(m);
@@ -339,7 +339,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S12_Scene_4_gunship_phase()
+    public void Scene_4_gunship_phase()
     {
         Mission m = open(4);
         Game_UI.score = 2;
@@ -371,7 +371,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S12_helicopter_fires_each_second_within_range()
+    public void helicopter_fires_each_second_within_range()
     {
         Mission m = open(4);
         HeliAttackPlayer heli = helicopter(m, 60f);
@@ -391,7 +391,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void S13_Scene_5_a_cleared_spot_lets_its_bomb_be_planted_and_the_fourth_completes()
+    public void Scene_5_a_cleared_spot_lets_its_bomb_be_planted_and_the_fourth_completes()
     {
         Mission m = open(5);
         CanvasGroup bomb_btn = m.ui.bomb_btn.GetComponent<CanvasGroup>();
@@ -439,7 +439,7 @@ public class MissionTests
     [InlineData(2, "Enemy_2.4", 2f, false)]
     [InlineData(4, "Enemy", 2f, true)]
     [InlineData(5, "Enemy", 2f, false)]
-    public void S14_enemies_advance_by_scene_and_name(int scene, string name, float speed, bool walks)
+    public void enemies_advance_by_scene_and_name(int scene, string name, float speed, bool walks)
     {
         open(scene);
         GameObject soldier = Scenes.make(name);
