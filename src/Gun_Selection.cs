@@ -72,7 +72,7 @@ public class Gun_Selection : MonoBehaviour
 			
 			lock_img1.SetActive(false);
 			
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			gun_price.GetComponent<Text>().text = string.Empty;
 			cash_txt.text = string.Empty;
 		}
@@ -86,7 +86,7 @@ public class Gun_Selection : MonoBehaviour
 			
 			lock_img2.SetActive(false);
 			
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			gun_price.GetComponent<Text>().text = string.Empty;
 			cash_txt.text = string.Empty;
 		}
@@ -98,7 +98,7 @@ public class Gun_Selection : MonoBehaviour
 			
 			lock_img3.SetActive(false);
 			
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			gun_price.GetComponent<Text>().text = string.Empty;
 			cash_txt.text = string.Empty;
 		}
@@ -110,7 +110,7 @@ public class Gun_Selection : MonoBehaviour
 			
 			lock_img4.SetActive(false);
 			
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			gun_price.GetComponent<Text>().text = string.Empty;
 			cash_txt.text = string.Empty;
 		}
@@ -122,7 +122,7 @@ public class Gun_Selection : MonoBehaviour
 			
 			lock_img5.SetActive(false);
 			
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			gun_price.GetComponent<Text>().text = string.Empty;
 			cash_txt.text = string.Empty;
 		}
@@ -432,7 +432,7 @@ public class Gun_Selection : MonoBehaviour
 			gun_num = 1;
 			next_btn.SetActive(true);
 			PlayerPrefs.SetInt("Total_points1", PlayerPrefs.GetInt("Total_points1") - 27000);
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			buy_btn.SetActive(false);
 			lock_img1.SetActive(false);
 			gun_price.GetComponent<Text>().text = string.Empty;
@@ -446,7 +446,7 @@ public class Gun_Selection : MonoBehaviour
 			gun_num = 2;
 			next_btn.SetActive(true);
 			PlayerPrefs.SetInt("Total_points1", PlayerPrefs.GetInt("Total_points1") - 49000);
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			buy_btn.SetActive(false);
 			lock_img2.SetActive(false);
 			gun_price.GetComponent<Text>().text = string.Empty;
@@ -460,7 +460,7 @@ public class Gun_Selection : MonoBehaviour
 			gun_num = 3;
 			next_btn.SetActive(true);
 			PlayerPrefs.SetInt("Total_points1", PlayerPrefs.GetInt("Total_points1") - 82000);
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			buy_btn.SetActive(false);
 			lock_img3.SetActive(false);
 			gun_price.GetComponent<Text>().text = string.Empty;
@@ -474,7 +474,7 @@ public class Gun_Selection : MonoBehaviour
 			gun_num = 4;
 			next_btn.SetActive(true);
 			PlayerPrefs.SetInt("Total_points1", PlayerPrefs.GetInt("Total_points1") - 122000);
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			buy_btn.SetActive(false);
 			lock_img4.SetActive(false);
 			gun_price.GetComponent<Text>().text = string.Empty;
@@ -488,7 +488,7 @@ public class Gun_Selection : MonoBehaviour
 			gun_num = 5;
 			next_btn.SetActive(true);
 			PlayerPrefs.SetInt("Total_points1", PlayerPrefs.GetInt("Total_points1") - 159000);
-			cash_amount.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Total_points1");
+			cash_amount.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Total_points1");
 			buy_btn.SetActive(false);
 			lock_img5.SetActive(false);
 			gun_price.GetComponent<Text>().text = string.Empty;

@@ -118,47 +118,47 @@ public class HeliAttackPlayer : MonoBehaviour
                       if (health_percent == 98f)
                       {
                           check_percent = 90f;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
                       if (health_percent == 95)
                       {
                           check_percent = 85;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
                       if (health_percent == 92)
                       {
                           check_percent = 70;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
                       if (health_percent == 88)
                       {
                           check_percent = 55;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
                       if (health_percent == 83)
                       {
                           check_percent = 35;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
                       if (health_percent == 79)
                       {
                           check_percent = 25;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
                       if (health_percent == 75)
                       {
                           check_percent = 20;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
                       if (health_percent == 73)
                       {
                           check_percent = 10;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
                       if (health_percent == 69)
                       {
                           check_percent = 0;
-                          health_percentage.text = string.Empty + check_percent + "%";
+                          health_percentage.text = "" + check_percent + "%";
                       }
 
                       print("There is something in front of the object!");

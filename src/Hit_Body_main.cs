@@ -59,7 +59,7 @@ public class Hit_Body_main : AS_BulletHiter
 			print("Tag : " + hit.collider.tag);
 			shot.GetComponent<Text>().enabled = true;
 			cash_amount.GetComponent<Text>().enabled = true;
-			shot.text = string.Empty + hit.collider.tag + " Shot";
+			shot.text = "" + hit.collider.tag + " Shot";
 			test_shot.enabled = true;
 			test_shot.Rebind();
 			Game_UI.score++;

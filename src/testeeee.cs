@@ -13,6 +13,6 @@ public class testeeee : MonoBehaviour {
 	void Update () {
 		// Lerp t is deltaTime*5, not accumulated, so x stays near minimum: 60 fps gives 10.83.
 		transform.position = new Vector3 (Mathf.Lerp (minimum, maximum, Time.deltaTime *5 ), 0, 0);
-		print (string.Empty + transform.position.x);
+		print ("" + transform.position.x);
 	}
 }
