@@ -24,12 +24,8 @@ public class Menu_manager : MonoBehaviour {
     public GameObject Quit_dia;
     public GameObject dia_btn;
 
-    /// <summary>
-    /// These flags mean "the next press turns it on", not that the sound is on. Start sets each
-    /// true when its saved setting is off.
-    /// </summary>
-    private bool sound_on = false;
-    private bool music_on = false;
+    private bool sound_off = false;
+    private bool music_off = false;
 
     private bool show_dia = false;
 
@@ -55,7 +51,7 @@ public class Menu_manager : MonoBehaviour {
             foreach (GameObject go in all_sounds)
                 go.GetComponent<AudioSource>().enabled = false;
             Sound_btn_image.image.sprite = soundOff_image;
-            sound_on = true;
+            sound_off = true;
         }
 
         if (PlayerPrefs.GetString("music") == "musicOn")
@@ -68,7 +64,7 @@ public class Menu_manager : MonoBehaviour {
         {
             bg_music.GetComponent<AudioSource>().enabled = false;
             Music_btn_image.image.sprite = musicOff_image;
-            music_on = true;
+            music_off = true;
         }
     }
 
@@ -120,14 +116,14 @@ public class Menu_manager : MonoBehaviour {
 
     public void sound_btn()
     {
-        if (sound_on)
+        if (sound_off)
         {
             foreach (GameObject go in all_sounds)
                 go.GetComponent<AudioSource>().enabled = true;
 
             PlayerPrefs.SetString("sound", "soundOn");
             Sound_btn_image.image.sprite = soundOn_image;
-            sound_on = false;
+            sound_off = false;
         }
 
         else
@@ -137,19 +133,19 @@ public class Menu_manager : MonoBehaviour {
 
             PlayerPrefs.SetString("sound", "soundOff");
             Sound_btn_image.image.sprite = soundOff_image;
-            sound_on = true;
+            sound_off = true;
         }
     }
 
     public void music_btn()
     {
-        if (music_on)
+        if (music_off)
         {
             bg_music.GetComponent<AudioSource>().enabled = true;
 
             PlayerPrefs.SetString("music", "musicOn");
             Music_btn_image.image.sprite = musicOn_image;
-            music_on = false;
+            music_off = false;
         }
 
         else
@@ -158,7 +154,7 @@ public class Menu_manager : MonoBehaviour {
 
             PlayerPrefs.SetString("music", "musicOff");
             Music_btn_image.image.sprite = musicOff_image;
-            music_on = true;
+            music_off = true;
         }
     }
 

@@ -37,8 +37,8 @@ public class Game_UI : MonoBehaviour
 
     public GameObject[] dia_btn;
     private GameObject bg_music;
+    private GameObject[] cam_sounds;
     private GameObject[] all_sounds;
-    private GameObject[] back_sounds;
 
     bool show_dia;
 
@@ -56,10 +56,8 @@ public class Game_UI : MonoBehaviour
         Check_UI = false;
 
         bg_music = GameObject.FindGameObjectWithTag("music");
-        // The tag names and field names are crossed: all_sounds holds objects tagged MainCamera,
-        // back_sounds holds objects tagged all_sounds.
-        all_sounds = GameObject.FindGameObjectsWithTag("MainCamera");
-        back_sounds = GameObject.FindGameObjectsWithTag("all_sounds");
+        cam_sounds = GameObject.FindGameObjectsWithTag("MainCamera");
+        all_sounds = GameObject.FindGameObjectsWithTag("all_sounds");
 
         // Sound must be applied before music only by convention; each reads its own PlayerPrefs
         // key independently.
@@ -183,12 +181,12 @@ public class Game_UI : MonoBehaviour
                 // their AudioSource.
                 bg_music.GetComponent<AudioSource>().enabled = false;
 
-                foreach (GameObject sound in all_sounds)
+                foreach (GameObject sound in cam_sounds)
                 {
                     sound.GetComponent<AudioSource>().enabled = false;
                 }
 
-                foreach (GameObject sound in back_sounds)
+                foreach (GameObject sound in all_sounds)
                 {
                     sound.GetComponent<AudioSource>().enabled = false;
                 }
@@ -236,12 +234,12 @@ public class Game_UI : MonoBehaviour
 
             bg_music.GetComponent<AudioSource>().enabled = false;
 
-            foreach (GameObject sound in all_sounds)
+            foreach (GameObject sound in cam_sounds)
             {
                 sound.GetComponent<AudioSource>().enabled = false;
             }
 
-            foreach (GameObject sound in back_sounds)
+            foreach (GameObject sound in all_sounds)
             {
                 sound.GetComponent<AudioSource>().enabled = false;
             }
@@ -280,12 +278,12 @@ public class Game_UI : MonoBehaviour
 
         bg_music.GetComponent<AudioSource>().enabled = false;
 
-        foreach (GameObject sound in all_sounds)
+        foreach (GameObject sound in cam_sounds)
         {
             sound.GetComponent<AudioSource>().enabled = false;
         }
 
-        foreach (GameObject sound in back_sounds)
+        foreach (GameObject sound in all_sounds)
         {
             sound.GetComponent<AudioSource>().enabled = false;
         }
@@ -363,12 +361,12 @@ public class Game_UI : MonoBehaviour
             dia_btn[1].GetComponent<AudioSource>().enabled = true;
             dia_btn[2].GetComponent<AudioSource>().enabled = true;
 
-            foreach (GameObject sound in all_sounds)
+            foreach (GameObject sound in cam_sounds)
             {
                 sound.GetComponent<AudioSource>().enabled = true;
             }
 
-            foreach (GameObject sound in back_sounds)
+            foreach (GameObject sound in all_sounds)
             {
                 sound.GetComponent<AudioSource>().enabled = true;
             }
@@ -380,12 +378,12 @@ public class Game_UI : MonoBehaviour
              dia_btn[1].GetComponent<AudioSource>().enabled = false;
              dia_btn[2].GetComponent<AudioSource>().enabled = false;
 
-             foreach (GameObject sound in all_sounds)
+             foreach (GameObject sound in cam_sounds)
              {
                  sound.GetComponent<AudioSource>().enabled = false;
              }
 
-             foreach (GameObject sound in back_sounds)
+             foreach (GameObject sound in all_sounds)
              {
                  sound.GetComponent<AudioSource>().enabled = false;
              }
@@ -396,12 +394,12 @@ public class Game_UI : MonoBehaviour
              dia_btn[1].GetComponent<AudioSource>().enabled = true;
              dia_btn[2].GetComponent<AudioSource>().enabled = true;
 
-             foreach (GameObject sound in all_sounds)
+             foreach (GameObject sound in cam_sounds)
              {
                  sound.GetComponent<AudioSource>().enabled = true;
              }
 
-             foreach (GameObject sound in back_sounds)
+             foreach (GameObject sound in all_sounds)
              {
                  sound.GetComponent<AudioSource>().enabled = true;
              }
