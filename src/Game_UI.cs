@@ -62,7 +62,7 @@ public class Game_UI : MonoBehaviour {
     public static int switch_RPG = 0;
     public static bool chain_gun_muzzle = false;
     private float delay_time = 3f;
-    private bool show_Map = true;
+    private bool map_closed = true;
     private bool isfade = false;
     private bool isHeli = false;
     public static bool show_pause_dia = false;
@@ -295,7 +295,7 @@ public class Game_UI : MonoBehaviour {
             {
                 // The pause toggle is ignored while the radar map is open. In that state Escape
                 // closes the map instead (see below).
-                if (show_Map == true) {
+                if (map_closed == true) {
 
                     if (Input.GetKeyDown(KeyCode.Escape))
                     {
@@ -408,7 +408,7 @@ public class Game_UI : MonoBehaviour {
 
         // When the map is open, Escape restores the main camera and controls, the same as the
         // second half of show_RadarMap.
-        if (show_Map == false) {
+        if (map_closed == false) {
 
             if (Input.GetKeyDown(KeyCode.Escape))
             {
@@ -431,7 +431,7 @@ public class Game_UI : MonoBehaviour {
 				} else {
 					zoomScope.SetActive(false);
 				}
-                show_Map = true;
+                map_closed = true;
             }
         }
 
@@ -1285,13 +1285,12 @@ public class Game_UI : MonoBehaviour {
     }
 
     /// <summary>
-    /// Toggles between the main camera and the map camera. show_Map true means the map is currently
-    /// closed.
+    /// Toggles between the main camera and the map camera.
     /// </summary>
     public void show_RadarMap() {
         print("clicked");
 
-        if (show_Map == true)
+        if (map_closed == true)
         {
 
             mainCam.SetActive(false);
@@ -1309,7 +1308,7 @@ public class Game_UI : MonoBehaviour {
                 cash_amount.GetComponent<UnityEngine.UI.Text>().enabled = false;
             }
 
-            show_Map = false;
+            map_closed = false;
         }
         else
         {
@@ -1332,7 +1331,7 @@ public class Game_UI : MonoBehaviour {
             } else {
                 zoomScope.SetActive(false);
             }
-            show_Map = true;
+            map_closed = true;
         }
     }
 
