@@ -165,7 +165,6 @@ public class SmoothLookAt:MonoBehaviour
     /// </summary>
     public virtual Vector3  getAccelerometer ( Vector3   accelerator  ){
 		 
-                Vector3 accel = calibrationMatrix.MultiplyVector(accelerator);
-                return accel;
+                return calibrationMatrix.MultiplyVector(accelerator);
     }
 }

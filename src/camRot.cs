@@ -146,7 +146,6 @@ public class camRot:MonoBehaviour
     }
     public virtual Vector3  getAccelerometer ( Vector3   accelerator  ){
 		 
-                Vector3 accel = calibrationMatrix.MultiplyVector(accelerator);
-                return accel;
+                return calibrationMatrix.MultiplyVector(accelerator);
     }
 }
