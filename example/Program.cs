@@ -1,4 +1,4 @@
-// The start: plays the engine's part for the sniper campaign's main menu, gun store and mission map,
+// Plays the engine's part for the sniper campaign's main menu, gun store and mission map,
 // and prints what each input changed. The first argument is the cash the player has, or "gunship"
 // to play the gunship campaign's menu, mission select and first mission instead.
 using System;
